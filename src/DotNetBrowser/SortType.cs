@@ -1,0 +1,12 @@
+#pragma warning disable 1591
+
+namespace DotNetBrowser 
+{
+    internal enum SortType
+    {
+        StringSort,
+        IntSort,
+        DecimalSort,
+        TimespanSort
+    }
+}

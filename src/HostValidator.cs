@@ -1,0 +1,163 @@
+using System;
+using System.Windows.Forms;
+using Soss.ClientMgt;
+
+static class HostValidator 
+{
+    private static bool sm_bIssueToolTip = false;
+    private static DateTime sm_dtLastSuccessCheck = DateTime.MinValue;
+    private static IHostCollection sm_hostsCollection = null;
+    private static TimeSpan sm_checkInterval = TimeSpan.FromSeconds(1);
+    private static bool sm_bCheckLocalClient = true;
+
+    //This method is used to do the checking
+    public static bool CheckSossHosts()
+    {
+        SossRoot clientRoot = null;
+        try
+        {
+            clientRoot = new SossRoot();
+            clientRoot.SetClientRetryParameters(1, 0);
+        }
+        catch 
+        {
+            MessageBox.Show(Resources2.GetStringResource15(), Resources2.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            return false;
+        }
+
+        bool bResult = false;
+        IStore localStore = clientRoot.LocalStore;
+        IHostCollection hostColl = localStore.Hosts;
+        hostColl.Refresh();
+        if (clientRoot.RemoteClientConfig != null)//C/S mode
+        {
+            foreach (IHost host in hostColl)
+            {
+                if (host.Status == HostStatus.Ok)
+                {
+                    bResult = true;
+                    break;
+                }
+            }
+
+            if (!bResult)
+            {
+                MessageBox.Show(Resources2.GetStringResource17(), Resources2.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+        else//Standalone mode
+        {
+            foreach (IHost host in hostColl)
+            {
+                if (host.IsLocal)
+                {
+                    if (host.Status == HostStatus.Ok)
+                    {
+                        bResult = true;
+                    }
+
+                    break;
+                }
+            }
+
+            if (!bResult)
+            {
+                MessageBox.Show(Resources2.GetStringResource14(), Resources2.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        if (bResult && hostColl.Count > 0)
+        {
+            IHost hostNode = hostColl[0];
+            hostNode.Refresh();
+            if (!hostNode.ManagementPackEnabled)
+            {
+                bResult = false;
+                MessageBox.Show(Resources2.GetStringResource16(), Resources2.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+        }
+
+        return bResult;
+    }
+    
+    
+	public static bool CanUseSossClient(bool bIssueToolTip) {
+		SossRoot clientRoot;
+		bool bResult;
+		string sFailReason;
+		clientRoot = null;
+		if (System.DateTime.Now - sm_dtLastSuccessCheck < sm_checkInterval) return sm_bIssueToolTip;
+		bResult = true;
+		sFailReason = null;
+		if (sm_hostsCollection == null) {
+			try	{
+				clientRoot = new SossRoot();
+				clientRoot.SetClientRetryParameters(1, 0);
+				if (clientRoot.RemoteClientConfig != null) sm_bCheckLocalClient = false;
+				IStore localStore = clientRoot.LocalStore;
+				sm_hostsCollection = localStore.Hosts;
+			} catch {
+				bResult = false;
+				sFailReason = Resources2.GetStringResource15();
+			}
+		}
+		if (bResult) {
+			try	{
+				sm_hostsCollection.Refresh();
+			} catch {
+				bResult = false;
+				sFailReason = Resources2.GetStringResource15();
+			}
+		}
+		if (bResult) {
+			bool bHostOK = false;
+			if (sm_bCheckLocalClient) {
+				//Standalone mode
+				foreach (IHost host in sm_hostsCollection) {
+					if (host.IsLocal)
+					{
+						if (host.Status == HostStatus.Ok)
+						{
+							bHostOK = true;
+							break;
+						}
+
+						break;
+					}
+				}
+
+				if (!bHostOK)
+				{
+					sFailReason = Resources2.GetStringResource14();
+				}
+			} else {
+				//C/S mode
+				foreach (IHost host in sm_hostsCollection) {
+					if (host.Status == HostStatus.Ok)
+					{
+						bHostOK = true;
+						break;
+					}
+				}
+
+				if (!bHostOK)
+				{
+					sFailReason = Resources2.GetStringResource17();
+				}
+			}
+
+			bResult = bHostOK;
+		}
+
+		if (!bResult && sm_bIssueToolTip) {
+			if (bIssueToolTip && sFailReason != null)
+			{
+				MessageBox.Show(sFailReason, Resources2.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			}
+		}
+
+		sm_bIssueToolTip = bResult;
+		sm_dtLastSuccessCheck = DateTime.Now;
+		return bResult;
+    }
+}

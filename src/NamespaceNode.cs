@@ -1,0 +1,109 @@
+using System;
+using System.Windows.Forms;
+using Soss.Client;
+
+sealed public class NamespaceNode : HostTreeNode
+{
+	private long cachedMinId;
+	private long cachedMaxId;
+	private uint nsId;
+	private static ObjectListPanel cachedViewsContainer;
+
+	public NamespaceNode(uint namespaceId)
+	{
+		Name = namespaceId.ToString();
+
+		string application = null;
+
+		try
+		{
+			string appName = ApplicationNamespace.GetNamespaceFor(namespaceId).AppName;
+			if (appName != null)
+				application = appName;
+			else
+				application = namespaceId.ToString();
+		}
+		catch (LocalServiceUnavailableException)
+		{
+			String message = Resources2.GetErrorMessage();
+			
+			MessageBox.Show(message, Resources2.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			System.Windows.Forms.Application.Exit();
+			System.Threading.Thread.CurrentThread.Abort();
+		}
+
+		Text = application;
+		nsId = namespaceId;
+		base.ImageIndex = 1;
+		base.SelectedImageIndex = 1;
+	}
+
+	public override IHostContext GetHostContext()
+	{
+		if (cachedViewsContainer == null)
+			return (cachedViewsContainer = new ObjectListPanel());
+		
+		return cachedViewsContainer;
+	}
+
+	public long GetStartOffset()
+	{
+		return cachedMinId;
+	}
+
+	public void SetStartOffset(long value)
+	{
+		cachedMinId = value;
+	}
+
+	public long GetEndOffset()
+	{
+		return cachedMaxId;
+	}
+
+	public void SetEndOffset(long value)
+	{
+		cachedMaxId = value;
+	}
+
+	public bool ConfirmAndDelete()
+	{			
+		if (!HostValidator.CanUseSossClient(true))
+		{
+			String message = Resources2.GetClearWarningMessage();
+			
+			MessageBox.Show(message, Resources2.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			return false;
+		}
+		else
+		{
+			String message = String.Format(Resources2.GetStringResource10(), this.Text);
+			DialogResult result 
+				= MessageBox.Show(message, Resources2.GetConfirmClearCaption(),
+			                       MessageBoxButtons.YesNo,
+			                       MessageBoxIcon.Exclamation, 
+			                       MessageBoxDefaultButton.Button2);
+			if (result == DialogResult.Yes)
+			{
+				try
+				{
+					ApplicationNamespace ns = ApplicationNamespace.GetNamespaceFor(nsId);
+					ns.Clear();
+				}
+				catch (StateServerException)
+				{
+					String messageError = Resources2.GetErrorMessage();
+					
+					MessageBox.Show(messageError, Resources2.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					System.Windows.Forms.Application.Exit();
+					System.Threading.Thread.CurrentThread.Abort();
+				}
+				
+				Remove();
+				return true;
+			}
+			else
+				return false;
+		}
+	}
+}
