@@ -14,6 +14,11 @@ using System.Windows.Forms;
 /// </summary>
 public sealed partial class AboutForm : Form
 {
+    public AboutForm()
+    {
+        InitializeComponent();
+    }
+
     /// <summary>
     /// The button is also the form's AcceptButton and CancelButton, so Enter and Esc close the form
     /// the same way.

@@ -27,6 +27,11 @@ sealed public class AssemblyBrowserForm : Form
 	private static int selectedColumn = 0;
 	private static SortOrder sortColumnOrder = SortOrder.None;
 
+	public AssemblyBrowserForm()
+	{
+		InitializeComponent();
+	}
+
 	[MethodImpl(MethodImplOptions.Synchronized)]
 	public static void AddRefreshListener(EventHandler handler)
 	{
@@ -53,7 +58,7 @@ sealed public class AssemblyBrowserForm : Form
 			item.ToolTipText = asm.FullName;
 			item.Tag = asm.FullName;
 			if (HostForm.GetUserAssemblies().ContainsKey(asm.FullName)
-			    && !HostForm.GetUserAssemblies()[asm.FullName].IsDynamic())
+			    && !HostForm.GetUserAssemblies()[asm.FullName].MarkedForRemoval)
 			{
 				item.ImageIndex = 0;
 				assemblyList.Items.Add(item);
@@ -144,7 +149,7 @@ sealed public class AssemblyBrowserForm : Form
 		{
 			if (HostForm.GetUserAssemblies().ContainsKey(item.Tag.ToString()))
 			{
-				HostForm.GetUserAssemblies()[item.Tag.ToString()].SetDispatchHardLock(true);
+				HostForm.GetUserAssemblies()[item.Tag.ToString()].MarkedForRemoval = true;
 				item.Remove();
 				removedCount++;
 			}

@@ -12,7 +12,7 @@ sealed class ColumnSorter : System.Collections.IComparer
 	{
 		sortColumn = columnNumber;
 		sortOrder = sortingOrder;
-		type = (SortType)Enum.Parse(typeof(SortType), (string)listView.Columns[columnNumber].Tag);
+		type = (SortType)Enum.Parse(typeof(SortType), listView.Columns[columnNumber].Tag.ToString());
 	}
 
 	public int Compare(object objectX, object objectY)

@@ -69,11 +69,11 @@ public sealed class ObjectTreeRootNode : HostTreeNode
 
             unNode = new ObjectNode(key);
 
-            if (!unNode.IsScratch())
+            if (!unNode.IsUnavailable())
             {
                 appNode.Nodes.Add(unNode);
                 appNode.SetEndOffset(appNode.GetEndOffset() + 1L);
-                appNode.SetStartOffset(appNode.GetStartOffset() + unNode.GetInfo().ObjectSize);
+                appNode.SetStartOffset(appNode.GetStartOffset() + unNode.GetMetadata().ObjectSize);
             }
         }
 
@@ -212,12 +212,12 @@ public sealed class ObjectTreeRootNode : HostTreeNode
 
             ObjectNode unNode = new ObjectNode(data[i]);
 
-            if (!unNode.IsScratch())
+            if (!unNode.IsUnavailable())
             {
                 appNode.Nodes.Add(unNode);
 
                 appNode.SetEndOffset(appNode.GetEndOffset() + 1L);
-                appNode.SetStartOffset(appNode.GetStartOffset() + unNode.GetInfo().ObjectSize);
+                appNode.SetStartOffset(appNode.GetStartOffset() + unNode.GetMetadata().ObjectSize);
             }
         }
     }
@@ -288,7 +288,12 @@ public sealed class ObjectListPanel : IHostContext
     private ColumnHeader backingStoreColumn;
     private ColumnHeader backingStoreIntervalColumn;
 
-    public override void BindNode(HostTreeNode n)
+    public ObjectListPanel()
+    {
+        InitializeComponent();
+    }
+
+    public override void ShowNode(HostTreeNode n)
     {
         this.current = (NamespaceNode)n;
 
@@ -313,13 +318,13 @@ public sealed class ObjectListPanel : IHostContext
         {
             String[] args = new String[this.listView.Columns.Count];
             args[0] = n.Text;
-            args[1] = (Decimal.Round((Decimal)n.GetInfo().ObjectSize / (Decimal)1024, 2)).ToString();
-            args[2] = n.GetInfo().TimeoutTimeSpan.ToString();
-            args[3] = n.GetInfo().IsAbsoluteTimeout ? StringResolver.ResolveString(-1924997158) : StringResolver.ResolveString(-1924997172);
-            args[4] = n.GetInfo().IsReplicationAllowed ? StringResolver.ResolveString(-1924997150) : StringResolver.ResolveString(-1924997143);
-            args[5] = n.GetInfo().PreemptionPriority == ObjectPreemptionPriority.Low ? StringResolver.ResolveString(-1924997248) : StringResolver.ResolveString(-1924997124);
+            args[1] = (Decimal.Round((Decimal)n.GetMetadata().ObjectSize / (Decimal)1024, 2)).ToString();
+            args[2] = n.GetMetadata().TimeoutTimeSpan.ToString();
+            args[3] = n.GetMetadata().IsAbsoluteTimeout ? StringResolver.ResolveString(-1924997158) : StringResolver.ResolveString(-1924997172);
+            args[4] = n.GetMetadata().IsReplicationAllowed ? StringResolver.ResolveString(-1924997150) : StringResolver.ResolveString(-1924997143);
+            args[5] = n.GetMetadata().PreemptionPriority == ObjectPreemptionPriority.Low ? StringResolver.ResolveString(-1924997248) : StringResolver.ResolveString(-1924997124);
 
-            switch (n.GetInfo().BackingStoreMode)
+            switch (n.GetMetadata().BackingStoreMode)
             {
                 case BackingStoreAsyncPolicy.AsyncBackingStore:
                     args[6] = StringResolver.ResolveString(-1924997219);
@@ -337,13 +342,13 @@ public sealed class ObjectListPanel : IHostContext
                     args[6] = StringResolver.ResolveString(-1925001005);
                     break;
             }
-            args[7] = n.GetInfo().BackingStoreInterval.ToString();
+            args[7] = n.GetMetadata().BackingStoreInterval.ToString();
 
             ListViewItem it = new ListViewItem(args, n.ImageIndex);
             it.Name = n.Name;
 
-			it.SubItems[2].Tag = n.GetInfo().TimeoutTimeSpan;
-			it.SubItems[7].Tag = n.GetInfo().BackingStoreInterval;
+			it.SubItems[2].Tag = n.GetMetadata().TimeoutTimeSpan;
+			it.SubItems[7].Tag = n.GetMetadata().BackingStoreInterval;
 
             this.listView.Items.Add(it);
         }
@@ -414,7 +419,7 @@ public sealed class ObjectListPanel : IHostContext
 
             if (del != null)
             {
-                bool done = del.Delete(true);
+                bool done = del.DeleteKey(true);
                 if (done)
                     lvi_del.Remove();
             }
@@ -443,7 +448,7 @@ public sealed class ObjectListPanel : IHostContext
 
                     if (del != null)
                     {
-                        bool done = del.Delete(false);
+                        bool done = del.DeleteKey(false);
                         if (done)
                             lvi_del.Remove();
                     }
@@ -482,7 +487,7 @@ public sealed class ObjectListPanel : IHostContext
         }
     }
 
-    public override void CopyToClipboard()
+    public override void CopySelectedToClipboard()
 	{
         this.CopyString(null, null);
     }

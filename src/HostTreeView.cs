@@ -29,6 +29,11 @@ public sealed class HostTreeView : UserControl
     private ToolStripMenuItem copyMenuItem;
     private ImageList imageList;
 	private TreeListNode previousFocusedNode;
+
+	public HostTreeView()
+	{
+		InitializeComponent();
+	}
     
 	protected override void Dispose(bool disposing)
 	{
@@ -302,7 +307,7 @@ public sealed class HostTreeView : UserControl
                 s = s.Replace("\r", "\\r");
                 s = s.Replace("\n", "\\n");
                 s = s.Replace("<", "&lt;");
-                s = s.Replace(quote, "\\\\");
+                s = s.Replace(quote, "\\\"");
                 text = quote + s + quote;
             }
             else if (value is ICollection)

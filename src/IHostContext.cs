@@ -1,6 +1,7 @@
 /*
- * Base UserControl for the detail panels; ShowNode and ResetFields throw NotImplementedException
- * unless a derived panel overrides them, so callers need a subclass such as InfoPanel.
+ * Base UserControl for the detail panels; ShowNode and CopySelectedToClipboard throw
+ * NotImplementedException unless a derived panel overrides them, so callers need a subclass such
+ * as InfoPanel, and the main window offers Copy only for a panel that overrides it.
  */
 using System.Windows.Forms;
 using System;
@@ -11,6 +12,11 @@ using System;
 public class IHostContext : UserControl
 {
     System.ComponentModel.IContainer _components;
+
+    public IHostContext()
+    {
+        InitializeComponent();
+    }
 
     protected override void Dispose(bool disposing)
     {
@@ -35,7 +41,7 @@ public class IHostContext : UserControl
         throw new NotImplementedException(StringResolver.ResolveString(-1925000880));
     }
 
-    public virtual void ResetFields()
+    public virtual void CopySelectedToClipboard()
     {
         throw new NotImplementedException(StringResolver.ResolveString(-1925000863));
     }

@@ -12,6 +12,11 @@ using Soss.Client;
 /// </summary>
 public sealed partial class InfoPanel : IHostContext
 {
+    public InfoPanel()
+    {
+        InitializeComponent();
+    }
+
     void OnCopyFullKey(object sender, EventArgs e)
     {
         Clipboard.SetDataObject(labelKeyInBytesValue.Text, true);

@@ -61,18 +61,17 @@ public sealed partial class InfoPanel : IHostContext
         labelPersistenceBehavior.Text = _node.GetMetadata().IsReplicationAllowed
                                         ? StringResolver.ResolveString(-1924997150) : StringResolver.ResolveString(-1924997143);
 
-        // Only High gets its own text; every other priority shares the second one.
-        labelBackingStoreInterval.Text = (_node.GetMetadata().PreemptionPriority == ObjectPreemptionPriority.High)
+        labelBackingStoreInterval.Text = (_node.GetMetadata().PreemptionPriority == ObjectPreemptionPriority.Low)
                                         ? StringResolver.ResolveString(-1924997248) : StringResolver.ResolveString(-1924997124);
 
         // Any mode outside the three listed shows the default text.
         switch (_node.GetMetadata().BackingStoreMode)
         {
-            case BackingStoreAsyncPolicy.NoBackingStore:                
+            case BackingStoreAsyncPolicy.AsyncBackingStore:                
                 labelKeyReadblValue.Text = StringResolver.ResolveString(-1924997219); break;
-            case BackingStoreAsyncPolicy.EventDriven:
+            case BackingStoreAsyncPolicy.AsyncNoBackingStore:
                 labelKeyReadblValue.Text = StringResolver.ResolveString(-1924997208); break;
-            case BackingStoreAsyncPolicy.PeriodicUpdate:
+            case BackingStoreAsyncPolicy.Synchronous:
                 labelKeyReadblValue.Text = StringResolver.ResolveString(-1924997188); break;
             default:
                 labelKeyReadblValue.Text = StringResolver.ResolveString(-1925001005); break;

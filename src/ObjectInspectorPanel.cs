@@ -23,6 +23,11 @@ public sealed class ObjectInspectorPanel : IHostContext
     private static int _sortColumn;
     private static SortOrder _sortOrder;
 
+    public ObjectInspectorPanel()
+    {
+        InitializeComponent();
+    }
+
     protected override void Dispose(bool disposing)
     {
         if (disposing && (components != null))
@@ -167,7 +172,7 @@ public sealed class ObjectInspectorPanel : IHostContext
 
     }
 
-    public override void PopulateFromTree(HostTreeNode node)
+    public override void ShowNode(HostTreeNode node)
     {
         _data = (ObjectTreeRootNode)node;
         _listView.Items.Clear();

@@ -18,6 +18,12 @@ public sealed class ObjectTreeViewer : UserControl
 	private object rootObject;
 
 	//--------------------------------------------------------------------------
+	public ObjectTreeViewer()
+	{
+		InitializeComponent();
+	}
+
+	//--------------------------------------------------------------------------
 	protected override void Dispose(bool disposing) 
 	{
 		if( disposing && ( components != null ) )

@@ -16,6 +16,14 @@ public sealed class ProgressDialog : System.Windows.Forms.Form
 	private System.Windows.Forms.TableLayoutPanel layout;
 
 	//--------------------------------------------------------------------------
+	public ProgressDialog( string title, string message )
+	{
+		InitializeComponent();
+		this.Text = title;
+		label1.Text = message;
+	}
+
+	//--------------------------------------------------------------------------
 	protected override void Dispose( bool disposing ) 
 	{
 		if( disposing && ( components != null ) )

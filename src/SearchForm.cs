@@ -18,11 +18,16 @@ sealed public class SearchForm : Form
 	private System.Windows.Forms.Button findNextButton;
 	private System.Windows.Forms.Button cancelButton;
 
+	public SearchForm()
+	{
+		InitializeComponent();
+	}
+
 	void FindDialog_Load(object sender, EventArgs eventArgs)
 	{
 		HostForm browser = Owner as HostForm;
 		
-		browser.SetDispatchSoftLock(true);
+		browser.SetDispatchLock(true);
 		
 		if (cachedLocation.IsEmpty)
 		{
@@ -45,7 +50,7 @@ sealed public class SearchForm : Form
 	{
 		HostForm browser = Owner as HostForm;
 		
-		browser.SetDispatchSoftLock(false);
+		browser.SetDispatchLock(false);
 		
 		cachedLocation = Location;
 		cachedSize = Size;

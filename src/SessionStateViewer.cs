@@ -31,7 +31,13 @@ public sealed class SessionStateViewer : IHostContext
 	private InfoPanel infoPanel;
 
 	//---------------------------------------------------------------------
-	public override void LoadSession( HostTreeNode node ) 
+	public SessionStateViewer()
+	{
+		InitializeComponent();
+	}
+
+	//---------------------------------------------------------------------
+	public override void ShowNode( HostTreeNode node ) 
 	{
 		sessionNode = (ObjectNode)node; 
 		sessionObject = null;
@@ -40,7 +46,7 @@ public sealed class SessionStateViewer : IHostContext
 		// Re-create the byte view.
 		ResetHexViewer();
 	
-		infoPanel.LoadSession( sessionNode );
+		infoPanel.ShowNode( sessionNode );
 
 		if ( !HostValidator.CanUseSossClient( true ) ) 
 		{
@@ -53,7 +59,7 @@ public sealed class SessionStateViewer : IHostContext
 		try 
 		{
 			Soss.Client.DataAccessor data = 
-				Soss.Client.DataAccessor.CreateDataAccessor( sessionNode.GetStateServerKey(), false );
+				Soss.Client.DataAccessor.CreateDataAccessor( sessionNode.GetKey(), false );
 
 			// Read serialized session.
 			Soss.Client.ReadResult result = data.Read( Soss.Client.ReadOptions.FetchObject );
@@ -84,10 +90,10 @@ public sealed class SessionStateViewer : IHostContext
 		{
 			MemoryStream stream = new MemoryStream( sessionBytes );
 
-			if ( sessionNode.GetStateServerKey().IsSessionKey ) 
+			if ( sessionNode.GetKey().IsSessionKey ) 
 			{
 				// Use custom deserialization for session key.
-				infoPanel.FormatLabel.Text = "Fast-serialized session object."; 
+				infoPanel.NotesValue.Text = "Fast-serialized session object."; 
 
 				sessionObject = DeserializeSession( stream );
 			}
@@ -97,7 +103,7 @@ public sealed class SessionStateViewer : IHostContext
 				BinaryFormatter binFormatter = new BinaryFormatter();
 				sessionObject = binFormatter.Deserialize( stream );
 
-				infoPanel.FormatLabel.Text = "Default .NET serialized session object.";
+				infoPanel.NotesValue.Text = "Default .NET serialized session object.";
 			}
 
 			// Show object explorer.
@@ -126,7 +132,7 @@ public sealed class SessionStateViewer : IHostContext
 			{
 				// show session text from HttpContext.
 				messageText.Text = msg;					
-				infoPanel.FormatLabel.Text = "Can not deserialize - Session Text shown on Rendered tab"; 
+				infoPanel.NotesValue.Text = "Can not deserialize - Session Text shown on Rendered tab"; 
 			}
 			else 
 			{
@@ -135,14 +141,14 @@ public sealed class SessionStateViewer : IHostContext
 				else
 					messageText.Text = "Can not deserialize session: \'" + err.Message;
 
-				infoPanel.FormatLabel.Text = "Deserialization error."; 
+				infoPanel.NotesValue.Text = "Deserialization error."; 
 			}
 
 			if (err.Message.Contains("No assembly information is available for object type"))
 			{
 				messageText.Text += "\r\n\r\n(Soss.Client cannot determine the full name of the session object's type. "+
 					"Is it safe to set the include_assembly_info to 0 when you register the state server?)";
-				infoPanel.FormatLabel.Text = "Default .NET serialized session object.";
+				infoPanel.NotesValue.Text = "Default .NET serialized session object.";
 			}
 		}
 
@@ -173,7 +179,7 @@ public sealed class SessionStateViewer : IHostContext
 		Soss.Client.StateServerKey key = (Soss.Client.StateServerKey)lbl.Tag;
 
 		HostForm form = this.ParentForm as HostForm;
-		bool isFullyLoaded = form.LoadNewKey( key );
+		bool isFullyLoaded = form.ResolveKeyInTree( key );
 		if ( !isFullyLoaded ) 
 			MessageBox.Show( 
 				Resources2.GetStringResource6(), Resources2.GetStringResource5(), 
@@ -216,7 +222,7 @@ public sealed class SessionStateViewer : IHostContext
 	}
 
 	//---------------------------------------------------------------------
-	public override void OnTimer()
+	public override void CopySelectedToClipboard()
 	{
 		switch( tabControl.SelectedIndex ) 
 		{

@@ -6,6 +6,11 @@ sealed public class SplashForm : Form
 {
 	private System.ComponentModel.IContainer components = null;
 
+	public SplashForm()
+	{
+		InitializeComponent();
+	}
+
 	protected override void Dispose(bool disposing)
 	{
 		if (disposing && (components != null))
