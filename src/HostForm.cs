@@ -143,15 +143,12 @@ public sealed class HostForm : Form
         return userAssemblies.TryGetValue(e.Name, out userAssembly) ? userAssembly.Asm : null;
     }
 
-    private void OnLoad(object sender, EventArgs e)
-    {
-        if (!HostValidator.CheckSossHosts())
-            Close();
-    }
-
     private void OnShown(object sender, EventArgs e)
     {
-        rootNode.LoadObjectsAsync();
+        if (HostValidator.CheckSossHosts())
+            rootNode.LoadObjectsAsync();
+        else
+            Close();
     }
 
     private void OnFormClosing(object sender, FormClosingEventArgs e)
@@ -368,7 +365,6 @@ public sealed class HostForm : Form
         this.MainMenuStrip = this.menuStrip;
         this.Name = "HostForm";
         this.Text = Resources2.GetErrorCaption();
-        this.Load += new EventHandler(this.OnLoad);
         this.Shown += new EventHandler(this.OnShown);
         this.FormClosing += new FormClosingEventHandler(this.OnFormClosing);
         this.FormClosed += new FormClosedEventHandler(this.OnFormClosed);

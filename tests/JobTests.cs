@@ -1,6 +1,14 @@
 using System;
+using System.CodeDom.Compiler;
 using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using DotNetBrowser;
+using Microsoft.CSharp;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
@@ -278,5 +286,101 @@ public class JobTests
         TreeNode root = Ui.Field<TreeView>(viewer, "treeView").Nodes[0];
         Assert.Equal("System.Collections.ArrayList instance: (1 items)", root.Text);
         Assert.Equal("0: System.String object: \"a\\\"b\"", root.Nodes[0].Text);
+    }
+
+    [Fact]
+    public void UserAssembliesStayAcrossRunsAndDeserializeTheirTypes()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+        Directory.CreateDirectory(dir);
+        string path = Path.Combine(dir, "UserTypes.dll");
+        string missing = Path.Combine(dir, "Missing.dll");
+        CompilerResults built = new CSharpCodeProvider().CompileAssemblyFromSource(new CompilerParameters { OutputAssembly = path },
+            "namespace UserTypes { [System.Serializable] public class Point { public int X; } }");
+        Assert.Empty(built.Errors);
+        Config config = Config.Load();
+        config.UserAssemblyPaths.Add(path);
+        config.UserAssemblyPaths.Add(missing);
+        config.Save();
+        Ui.Store(Ui.Object(1, "01", "string='pt'", Ui.Serialize(new ForgedPoint())));
+
+        HostForm form = Ui.Start();
+        Assert.True(HostForm.GetUserAssemblies()[missing].Missing);
+        form.advancedViewToolStripMenuItem.Checked = true;
+        Ui.Select(form, "pt");
+        Control viewer = Ui.Panel(form);
+        Assert.Equal("Default .NET serialized session object.", Ui.Field<InfoPanel>(viewer, "infoPanel").NotesValue.Text);
+        TreeList tree = Ui.Field<TreeList>(Ui.Field<HostTreeView>(viewer, "objectView"), "treeList");
+        Assert.Equal("UserTypes.Point", ((TreeListNode)tree.Nodes[0])[2]);
+
+        HostForm.GetUserAssemblies()[built.CompiledAssembly.FullName].MarkedForRemoval = true;
+        form.Close();
+        Assert.Equal(new[] { missing }, Config.Load().UserAssemblyPaths.Cast<string>());
+    }
+
+    /// <summary>
+    /// Serializes as a UserTypes.Point, a type that only the user's assembly holds.
+    /// </summary>
+    [Serializable]
+    class ForgedPoint : ISerializable
+    {
+        public void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            info.AssemblyName = "UserTypes, Version=0.0.0.0, Culture=neutral, PublicKeyToken=null";
+            info.FullTypeName = "UserTypes.Point";
+            info.AddValue("X", 7);
+        }
+    }
+
+    [Fact]
+    public void SettingsStayAcrossRunsResetClearsThemAndBysaShowsFullErrors()
+    {
+        Ui.Store(Ui.Object(1, "01", "string='bad'", new byte[] { 1, 2, 3 }));
+        HostForm form = Ui.Start();
+        form.advancedViewToolStripMenuItem.Checked = false;
+        form.Size = new Size(900, 600);
+        Ui.Field<SplitContainer>(form, "splitContainer").SplitterDistance = 222;
+        form.Close();
+
+        form = Ui.Start();
+        Assert.False(form.advancedViewToolStripMenuItem.Checked);
+        Assert.Equal(new Size(900, 600), form.Size);
+        Assert.Equal(222, Ui.Field<SplitContainer>(form, "splitContainer").SplitterDistance);
+        form.Close();
+
+        bool advanced = false;
+        Ui.RunMain("RESET", main => advanced = main.advancedViewToolStripMenuItem.Checked);
+        Assert.True(advanced);
+
+        string message = null;
+        Ui.RunMain("BYSA", delegate(HostForm main)
+        {
+            Ui.Select(main, "bad");
+            message = Ui.Field<TextBox>(Ui.Panel(main), "messageText").Text;
+        });
+        Assert.StartsWith("Can't deserialize session. Error: System.", message);
+        typeof(Program).GetField("IsReset", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+    }
+
+    [Fact]
+    public void RootPanelSortsByEachColumnsType()
+    {
+        Ui.Store("<namespace id='1' name='b'/><namespace id='2' name='a'/><namespace id='3' name='c'/>"
+            + Ui.Object(1, "01", "", new byte[3000])
+            + Ui.Object(2, "02", "", new byte[100]) + Ui.Object(2, "03", "", new byte[100])
+            + Ui.Object(3, "04", "", new byte[10]));
+        HostForm form = Ui.Start();
+        ListView list = Ui.Field<ListView>(Ui.Panel(form), "_listView");
+        Func<int, string> sortBy = delegate(int column)
+        {
+            Ui.Raise(list, "OnColumnClick", new ColumnClickEventArgs(column));
+            return list.Items[0].Text + list.Items[1].Text + list.Items[2].Text;
+        };
+        Assert.Equal("abc", sortBy(0));
+        Assert.Equal("cba", sortBy(0));
+        Assert.EndsWith("a", sortBy(1));
+        Assert.StartsWith("a", sortBy(1));
+        Assert.Equal("cab", sortBy(2));
+        form.Close();
     }
 }

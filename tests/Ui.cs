@@ -153,7 +153,10 @@ static class Ui
 
     public static T Field<T>(object owner, string name)
     {
-        return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(owner);
+        Type type = owner.GetType();
+        while (type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public) == null)
+            type = type.BaseType;
+        return (T)type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(owner);
     }
 
     public static void Click(object owner, string menuItem)
@@ -180,5 +183,23 @@ static class Ui
     {
         control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null)
             .Invoke(control, new object[] { e });
+    }
+
+    /// <summary>
+    /// Runs Program.Main with the argument; the handler is given the main window once its tree is
+    /// loaded, and the window is closed after it.
+    /// </summary>
+    public static void RunMain(string argument, Action<HostForm> handler)
+    {
+        Modal(() => typeof(HostForm).Assembly.GetType("Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static)
+            .Invoke(null, new object[] { new[] { argument } }), delegate(Form form)
+        {
+            HostForm main = form as HostForm;
+            if (main == null || Tree(main).Nodes.Count == 0)
+                return false;
+            handler(main);
+            main.Close();
+            return true;
+        });
     }
 }
