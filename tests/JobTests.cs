@@ -299,6 +299,7 @@ public class JobTests
             "namespace UserTypes { [System.Serializable] public class Point { public int X; } }");
         Assert.Empty(built.Errors);
         Config config = Config.Load();
+        config.UserAssemblyPaths.Clear();
         config.UserAssemblyPaths.Add(path);
         config.UserAssemblyPaths.Add(missing);
         config.Save();
