@@ -121,7 +121,7 @@ public class JobTests
             if ((string)member[0] == "Value")
                 value = member;
         }
-        Assert.Equal(0, value.Nodes.Count);
+        Assert.Empty(value.Nodes);
         entry.Expanded = true;
         Assert.Equal("\"v\"", ((TreeListNode)value.Nodes[0])[1]);
 
@@ -298,6 +298,8 @@ public class JobTests
         CompilerResults built = new CSharpCodeProvider().CompileAssemblyFromSource(new CompilerParameters { OutputAssembly = path },
             "namespace UserTypes { [System.Serializable] public class Point { public int X; } }");
         Assert.Empty(built.Errors);
+        // One run of the program: the assemblies that earlier windows loaded are gone.
+        HostForm.GetUserAssemblies().Clear();
         Config config = Config.Load();
         config.UserAssemblyPaths.Clear();
         config.UserAssemblyPaths.Add(path);
