@@ -88,7 +88,8 @@ namespace Soss.ClientMgt
         public void Refresh()
         {
             _hosts.Clear();
-            for (int i = 0; i < Store.Elements("host").Count; ++i)
+            int count = Store.Elements("host").Count;
+            for (int i = 0; i < count; ++i)
             {
                 Host host = new Host(i);
                 host.Refresh();
