@@ -53,7 +53,7 @@ sealed public class AssemblyBrowserForm : Form
 			string[] parts = new string[assemblyList.Columns.Count];
 			parts[0] = asm.GetName().Name;
 			parts[1] = asm.GetName().Version.ToString();
-			parts[2] = asm.Location;
+			parts[2] = asm.IsDynamic ? "" : asm.Location;
 			ListViewItem item = new ListViewItem(parts);
 			item.ToolTipText = asm.FullName;
 			item.Tag = asm.FullName;

@@ -36,15 +36,15 @@ sealed class ColumnSorter : System.Collections.IComparer
 					try
 					{
 						if (objectX != null)
-							x = int.Parse(((ListViewItem)objectX).SubItems[sortColumn].Text);
+							int.TryParse(((ListViewItem)objectX).SubItems[sortColumn].Text, out x);
 						if (objectY != null)
-							y = int.Parse(((ListViewItem)objectY).SubItems[sortColumn].Text);
+							int.TryParse(((ListViewItem)objectY).SubItems[sortColumn].Text, out y);
 					}
 					catch
 					{
 					}
 
-					result = x - y;
+					result = x.CompareTo(y);
 					break;
 				}
 
@@ -56,9 +56,9 @@ sealed class ColumnSorter : System.Collections.IComparer
 					try
 					{
 						if (objectX != null)
-							x = decimal.Parse(((ListViewItem)objectX).SubItems[sortColumn].Text);
+							decimal.TryParse(((ListViewItem)objectX).SubItems[sortColumn].Text, out x);
 						if (objectY != null)
-							y = decimal.Parse(((ListViewItem)objectY).SubItems[sortColumn].Text);
+							decimal.TryParse(((ListViewItem)objectY).SubItems[sortColumn].Text, out y);
 					}
 					catch
 					{
@@ -83,18 +83,18 @@ sealed class ColumnSorter : System.Collections.IComparer
 					try
 					{
 						if (objectX != null)
-							x = (TimeSpan)((ListViewItem)objectX).SubItems[sortColumn].Tag;
+							x = ((ListViewItem)objectX).SubItems[sortColumn].Tag as TimeSpan? ?? TimeSpan.MinValue;
 						if (objectY != null)
-							y = (TimeSpan)((ListViewItem)objectY).SubItems[sortColumn].Tag;
+							y = ((ListViewItem)objectY).SubItems[sortColumn].Tag as TimeSpan? ?? TimeSpan.MinValue;
 					}
 					catch
 					{
 					}
 
-					TimeSpan diff = x - y;
-					if (diff > TimeSpan.Zero)
+					int diff = TimeSpan.Compare(x, y);
+					if (diff > 0)
 						result = 1;
-					else if (diff < TimeSpan.Zero)
+					else if (diff < 0)
 						result = -1;
 					else
 						result = 0;

@@ -69,7 +69,7 @@ public sealed class ObjectTreeRootNode : HostTreeNode
 
             unNode = new ObjectNode(key);
 
-            if (!unNode.IsUnavailable())
+            if (!unNode.IsUnavailable() && unNode.GetMetadata() != null)
             {
                 appNode.Nodes.Add(unNode);
                 appNode.SetEndOffset(appNode.GetEndOffset() + 1L);
@@ -146,7 +146,16 @@ public sealed class ObjectTreeRootNode : HostTreeNode
     private void RunWorkerCompleted(Object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
     {
         this.progressForm.Close();
+        if (!this.progressForm.Modal)
+            this.progressForm.Dispose();
         this.progressForm = null;
+
+        if (e.Error != null)
+        {
+            MessageBox.Show(Resources2.GetErrorMessage(), Resources2.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            Application.Exit();
+            return;
+        }
         
         this.treeview.BeginUpdate();
 
@@ -212,7 +221,7 @@ public sealed class ObjectTreeRootNode : HostTreeNode
 
             ObjectNode unNode = new ObjectNode(data[i]);
 
-            if (!unNode.IsUnavailable())
+            if (!unNode.IsUnavailable() && unNode.GetMetadata() != null)
             {
                 appNode.Nodes.Add(unNode);
 

@@ -242,6 +242,7 @@ public sealed class HostTreeView : UserControl
             {
                 object value = null;
                 string typeName = null;
+                bool failed = false;
                 NodeKind memberType = NodeKind.Field;
                 if (item.MemberType == MemberTypes.Field)
                 {
@@ -261,7 +262,7 @@ public sealed class HostTreeView : UserControl
                     {
                         value = field.GetValue(root.Tag);
                     }
-                    catch { value = "NULL"; }
+                    catch { failed = true; }
                     typeName = field.FieldType.ToString();
                 }
                 else if (item.MemberType == MemberTypes.Property)
@@ -274,12 +275,12 @@ public sealed class HostTreeView : UserControl
                     {
                         value = prop.GetValue(root.Tag, null);
                     }
-                    catch { value = "NULL"; }
+                    catch { failed = true; }
                     typeName = prop.PropertyType.ToString();
                 }
                 else
                     continue;
-                var nodeData = new[] { item.Name, FormatValue(value), typeName };
+                var nodeData = new[] { item.Name, failed ? "获取值时发生异常" : FormatValue(value), typeName };
                 var node = treeList.AppendNode(nodeData, root);
                 node.ImageIndex = (int)memberType;
                 node.SelectImageIndex = (int)memberType;

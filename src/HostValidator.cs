@@ -26,6 +26,7 @@ static class HostValidator
         }
 
         bool bResult = false;
+        IHost okHost = null;
         IStore localStore = clientRoot.LocalStore;
         IHostCollection hostColl = localStore.Hosts;
         hostColl.Refresh();
@@ -36,6 +37,7 @@ static class HostValidator
                 if (host.Status == HostStatus.Ok)
                 {
                     bResult = true;
+                    okHost = host;
                     break;
                 }
             }
@@ -54,6 +56,7 @@ static class HostValidator
                     if (host.Status == HostStatus.Ok)
                     {
                         bResult = true;
+                        okHost = host;
                     }
 
                     break;
@@ -68,7 +71,7 @@ static class HostValidator
 
         if (bResult && hostColl.Count > 0)
         {
-            IHost hostNode = hostColl[0];
+            IHost hostNode = okHost;
             hostNode.Refresh();
             if (!hostNode.ManagementPackEnabled)
             {

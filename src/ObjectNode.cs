@@ -242,6 +242,7 @@ public sealed class ObjectNode : HostTreeNode
             }
             catch(Exception e)
             {
+                _key.IsManagementKey = true;
                 MessageBox.Show(string.Format(Resources2.GetStringResource12(), Text, e.Message),
                                 Resources2.GetStringResource13(),
                                 MessageBoxButtons.OK, 
@@ -262,7 +263,8 @@ public sealed class ObjectNode : HostTreeNode
             // Example: a parent with start offset 5000 and end offset 10 that loses a 1200-byte
             // object ends with 3800 and 9.
             parent.SetEndOffset(parent.GetEndOffset() - 1L);
-            parent.SetStartOffset(parent.GetStartOffset() - GetMetadata().ObjectSize);
+            if (GetMetadata() != null)
+                parent.SetStartOffset(parent.GetStartOffset() - GetMetadata().ObjectSize);
 
             Remove();
 

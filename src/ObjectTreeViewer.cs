@@ -114,7 +114,7 @@ public sealed class ObjectTreeViewer : UserControl
 				TreeNode child = new TreeNode(); 
 				child.Tag = entry;
 				child.Text = string.Format( "{0}: {1} object: {2}", 
-					NormalizeTag( entry.Key ), entry.Value.GetType().ToString(), 
+					NormalizeTag( entry.Key ), entry.Value == null ? "(null)" : entry.Value.GetType().ToString(), 
 					NormalizeTag( entry.Value ) );
 				node.Nodes.Add( child );
 				if ( nested ) 
@@ -131,7 +131,7 @@ public sealed class ObjectTreeViewer : UserControl
 				TreeNode child = new TreeNode();
 				child.Tag = list[ key ];
 				child.Text = string.Format( "{0}: {1} object: {2}", 
-					NormalizeTag( key ), list[ key ].GetType().ToString(), 
+					NormalizeTag( key ), list[ key ] == null ? "(null)" : list[ key ].GetType().ToString(), 
 					NormalizeTag( list[ key ] ) );
 				if ( nested && child.Tag != null ) 
 					Populate( child, false );
@@ -148,7 +148,7 @@ public sealed class ObjectTreeViewer : UserControl
 				TreeNode child = new TreeNode();
 				child.Tag = m;
 				child.Text = string.Format( "{0}: {1} object: {2}", 
-					i, m.GetType().ToString(), NormalizeTag( m ) );
+					i, m == null ? "(null)" : m.GetType().ToString(), NormalizeTag( m ) );
 				if ( nested && child.Tag != null ) 
 					Populate( child, false );
 				node.Nodes.Add( child );

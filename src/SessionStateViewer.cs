@@ -163,6 +163,7 @@ public sealed class SessionStateViewer : IHostContext
 		if ( hexViewer != null ) 
 		{
 			hexPage.Controls.Remove( hexViewer );
+			hexViewer.Dispose();
 			hexViewer = null; // release...
 		}
 

@@ -11,7 +11,7 @@ using Xunit;
 public class BranchTests
 {
     [Fact]
-    public void StartStopsWithItsMessageWhenServiceOrHostsCantBeUsed()
+    public void StartStopsWithItsMessageWhenServiceOrHostsCantBeUsedOrLoadingFails()
     {
         string[][] cases =
         {
@@ -19,13 +19,17 @@ public class BranchTests
             new[] { "<host local='true' status='Down' managementPack='true'/>", "", "-1925003101" },
             new[] { "<host local='false' status='Down'/><host local='false' status='Down'/>", "remote='gateway'", "-1925001355" },
             new[] { "<host local='true' status='Ok'/>", "", "-1925001363" },
+            // The management pack is asked of the host that is up, or of the local one.
+            new[] { "<host local='false' status='Down' managementPack='true'/><host local='false' status='Ok'/>", "remote='gateway'", "-1925001363" },
+            new[] { "<host local='false' status='Ok' managementPack='true'/><host local='true' status='Ok'/>", "", "-1925001363" },
+            new[] { Ui.LocalHost, "", "-1925001272", Ui.Object(1, "01", "", new byte[1]) + Ui.Object(1, "02", "timeout='soon'", new byte[1]) },
         };
         foreach (string[] c in cases)
         {
             if (c[0] == null)
                 System.Environment.SetEnvironmentVariable("SOSS_STORE", null);
             else
-                Ui.Store("", c[0], c[1]);
+                Ui.Store(c.Length > 3 ? c[3] : "", c[0], c[1]);
             List<string> messages = new List<string>();
             HostForm form = Ui.Start(messages);
             Assert.Equal(new[] { c[2] }, messages);

@@ -7,6 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
+using System.Web.SessionState;
 using DotNetBrowser;
 using Microsoft.CSharp;
 using System.Windows.Forms;
@@ -282,10 +283,14 @@ public class JobTests
     public void ObjectTreeViewerShowsObjectGraph()
     {
         ObjectTreeViewer viewer = new ObjectTreeViewer();
-        viewer.SetRootObject(new ArrayList { "a\"b" });
+        SessionStateItemCollection items = new SessionStateItemCollection();
+        items["s"] = null;
+        viewer.SetRootObject(new ArrayList { "a\"b", null, new Hashtable { { "d", null } }, items });
         TreeNode root = Ui.Field<TreeView>(viewer, "treeView").Nodes[0];
-        Assert.Equal("System.Collections.ArrayList instance: (1 items)", root.Text);
+        Assert.Equal("System.Collections.ArrayList instance: (4 items)", root.Text);
         Assert.Equal("0: System.String object: \"a\\\"b\"", root.Nodes[0].Text);
+        Assert.Equal(new[] { "1: (null) object: (null)", "\"d\": (null) object: (null)", "\"s\": (null) object: (null)" },
+            new[] { root.Nodes[1].Text, root.Nodes[2].Nodes[0].Text, root.Nodes[3].Nodes[0].Text });
     }
 
     [Fact]
@@ -385,5 +390,13 @@ public class JobTests
         Assert.StartsWith("a", sortBy(1));
         Assert.Equal("cab", sortBy(2));
         form.Close();
+
+        // A row without a time span sorts before one with it.
+        ListView spans = new ListView();
+        spans.Columns.Add("").Tag = SortType.TimespanSort;
+        ListViewItem timed = new ListViewItem(""), untimed = new ListViewItem("");
+        timed.SubItems[0].Tag = TimeSpan.FromMinutes(20);
+        ColumnSorter sorter = new ColumnSorter(0, SortOrder.Ascending, spans);
+        Assert.Equal(new[] { 1, -1 }, new[] { sorter.Compare(timed, untimed), sorter.Compare(untimed, timed) });
     }
 }

@@ -111,7 +111,8 @@ namespace DotNetBrowser
         public static void Reset()
         {
             Config config = new Config();
-            config.IsoFile.DeleteFile(IsoFilename);
+            if (config.IsoFile.FileExists(IsoFilename))
+                config.IsoFile.DeleteFile(IsoFilename);
             config.CloseIsoStorage();
         }
 
