@@ -263,8 +263,7 @@ public sealed class ObjectNode : HostTreeNode
             // Example: a parent with start offset 5000 and end offset 10 that loses a 1200-byte
             // object ends with 3800 and 9.
             parent.SetEndOffset(parent.GetEndOffset() - 1L);
-            if (GetMetadata() != null)
-                parent.SetStartOffset(parent.GetStartOffset() - GetMetadata().ObjectSize);
+            parent.SetStartOffset(parent.GetStartOffset() - GetMetadata().ObjectSize);
 
             Remove();
 
