@@ -29,6 +29,7 @@ public sealed class HostTreeView : UserControl
     private ToolStripMenuItem copyMenuItem;
     private ImageList imageList;
 	private TreeListNode previousFocusedNode;
+    private const string GetterFailedText = "获取值时发生异常";
 
 	public HostTreeView()
 	{
@@ -280,7 +281,7 @@ public sealed class HostTreeView : UserControl
                 }
                 else
                     continue;
-                var nodeData = new[] { item.Name, failed ? "获取值时发生异常" : FormatValue(value), typeName };
+                var nodeData = new[] { item.Name, failed ? GetterFailedText : FormatValue(value), typeName };
                 var node = treeList.AppendNode(nodeData, root);
                 node.ImageIndex = (int)memberType;
                 node.SelectImageIndex = (int)memberType;
@@ -357,7 +358,7 @@ public sealed class HostTreeView : UserControl
     {
         if (e.Column.AbsoluteIndex == 1)
         {
-            if ((string)e.Node["j"] == "获取值时发生异常")
+            if ((string)e.Node["j"] == GetterFailedText)
             {
                 e.Appearance.Font = new System.Drawing.Font(e.Appearance.Font, System.Drawing.FontStyle.Italic);
             }
