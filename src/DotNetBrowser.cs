@@ -127,7 +127,7 @@ public sealed class ObjectTreeRootNode : HostTreeNode
 
             this.worker.RunWorkerAsync(data);
 
-            this.progressForm = new ProgressDialog(Resources2.GetProgressTitle(), Resources2.GetProgressMessage());
+            this.progressForm = new ProgressDialog(Resources.GetProgressTitle(), Resources.GetProgressMessage());
             
             if (data.Count > 500)
             {
@@ -138,7 +138,7 @@ public sealed class ObjectTreeRootNode : HostTreeNode
         }
         catch (StateServerException)
         {
-            MessageBox.Show(Resources2.GetErrorMessage(), Resources2.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            MessageBox.Show(Resources.GetErrorMessage(), Resources.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             Application.Exit();
         }
     }
@@ -152,7 +152,7 @@ public sealed class ObjectTreeRootNode : HostTreeNode
 
         if (e.Error != null)
         {
-            MessageBox.Show(Resources2.GetErrorMessage(), Resources2.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            MessageBox.Show(Resources.GetErrorMessage(), Resources.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             Application.Exit();
             return;
         }
@@ -167,7 +167,7 @@ public sealed class ObjectTreeRootNode : HostTreeNode
 
         if (e.Cancelled)
         {
-            MessageBox.Show(this.mainForm, Resources2.GetCancelledMessage(), Resources2.GetCancelledCaption(), 
+            MessageBox.Show(this.mainForm, Resources.GetCancelledMessage(), Resources.GetCancelledCaption(), 
                 MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
     }
@@ -245,12 +245,12 @@ public sealed class ObjectTreeRootNode : HostTreeNode
     {
         if (!HostValidator.CanUseSossClient(true))
         {
-            MessageBox.Show(Resources2.GetClearWarningMessage(), Resources2.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            MessageBox.Show(Resources.GetClearWarningMessage(), Resources.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             return false;
         }
 
         DialogResult result = MessageBox.Show
-            (Resources2.GetConfirmClearMessage(), Resources2.GetConfirmClearCaption(), MessageBoxButtons.YesNo, MessageBoxIcon.Warning, 
+            (Resources.GetConfirmClearMessage(), Resources.GetConfirmClearCaption(), MessageBoxButtons.YesNo, MessageBoxIcon.Warning, 
             MessageBoxDefaultButton.Button2);
         if (result == DialogResult.Yes)
         {
@@ -260,7 +260,7 @@ public sealed class ObjectTreeRootNode : HostTreeNode
             }
             catch (StateServerException)
             {
-                MessageBox.Show(Resources2.GetErrorMessage(), Resources2.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(Resources.GetErrorMessage(), Resources.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 Application.Exit();
                 System.Threading.Thread.CurrentThread.Abort();
             }
@@ -438,8 +438,8 @@ public sealed class ObjectListPanel : IHostContext
         {
             int count = this.listView.SelectedItems.Count;
             
-            DialogResult result = MessageBox.Show(String.Format(Resources2.GetDeleteCountFormat(), count),
-                Resources2.GetDeleteCaption(), 
+            DialogResult result = MessageBox.Show(String.Format(Resources.GetDeleteCountFormat(), count),
+                Resources.GetDeleteCaption(), 
                 MessageBoxButtons.YesNo, MessageBoxIcon.Warning, 
                 MessageBoxDefaultButton.Button2);
             if (result == DialogResult.Yes)

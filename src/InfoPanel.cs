@@ -33,8 +33,8 @@ public sealed partial class InfoPanel : IHostContext
         bool resolved = mainWin.ResolveKeyInTree(key);
         if (!resolved)
         {
-            MessageBox.Show(Resources2.GetStringResource6(),
-                            Resources2.GetStringResource5(),
+            MessageBox.Show(Resources.GetStringResource6(),
+                            Resources.GetStringResource5(),
                             MessageBoxButtons.OK,
                             MessageBoxIcon.Information);
         }

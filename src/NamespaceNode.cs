@@ -25,9 +25,9 @@ sealed public class NamespaceNode : HostTreeNode
 		}
 		catch (LocalServiceUnavailableException)
 		{
-			String message = Resources2.GetErrorMessage();
+			String message = Resources.GetErrorMessage();
 			
-			MessageBox.Show(message, Resources2.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			MessageBox.Show(message, Resources.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			System.Windows.Forms.Application.Exit();
 			System.Threading.Thread.CurrentThread.Abort();
 		}
@@ -70,16 +70,16 @@ sealed public class NamespaceNode : HostTreeNode
 	{			
 		if (!HostValidator.CanUseSossClient(true))
 		{
-			String message = Resources2.GetClearWarningMessage();
+			String message = Resources.GetClearWarningMessage();
 			
-			MessageBox.Show(message, Resources2.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			MessageBox.Show(message, Resources.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			return false;
 		}
 		else
 		{
-			String message = String.Format(Resources2.GetStringResource10(), this.Text);
+			String message = String.Format(Resources.GetStringResource10(), this.Text);
 			DialogResult result 
-				= MessageBox.Show(message, Resources2.GetConfirmClearCaption(),
+				= MessageBox.Show(message, Resources.GetConfirmClearCaption(),
 			                       MessageBoxButtons.YesNo,
 			                       MessageBoxIcon.Exclamation, 
 			                       MessageBoxDefaultButton.Button2);
@@ -92,9 +92,9 @@ sealed public class NamespaceNode : HostTreeNode
 				}
 				catch (StateServerException)
 				{
-					String messageError = Resources2.GetErrorMessage();
+					String messageError = Resources.GetErrorMessage();
 					
-					MessageBox.Show(messageError, Resources2.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					MessageBox.Show(messageError, Resources.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					System.Windows.Forms.Application.Exit();
 					System.Threading.Thread.CurrentThread.Abort();
 				}

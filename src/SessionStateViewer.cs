@@ -183,7 +183,7 @@ public sealed class SessionStateViewer : IHostContext
 		bool isFullyLoaded = form.ResolveKeyInTree( key );
 		if ( !isFullyLoaded ) 
 			MessageBox.Show( 
-				Resources2.GetStringResource6(), Resources2.GetStringResource5(), 
+				Resources.GetStringResource6(), Resources.GetStringResource5(), 
 				MessageBoxButtons.OK, MessageBoxIcon.Asterisk ); 	
 		return;
 	}

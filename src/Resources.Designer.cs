@@ -7,7 +7,7 @@
 // with the /str option, or rebuild your VS project.
 [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
 [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
-internal sealed class Resources2 {
+internal sealed class Resources {
 	
 	private static global::System.Resources.ResourceManager resourceMan;
 	
@@ -16,7 +16,7 @@ internal sealed class Resources2 {
 	
 	internal static global::System.Resources.ResourceManager GetResourceManager() {
 		if (object.ReferenceEquals(resourceMan, null)) {
-			global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager(StringResolver.ResolveString((-1925002388)), typeof(Resources2).Assembly);
+			global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager(StringResolver.ResolveString((-1925002388)), typeof(Resources).Assembly);
 			resourceMan = temp;
 		}
 		return resourceMan;
