@@ -34,7 +34,7 @@ public sealed partial class AboutForm : Form
         // 
         // pictureBoxProdLogo
         // 
-        this.pictureBoxProdLogo.Image = Resources.GetBitmapResource17();
+        this.pictureBoxProdLogo.Image = Resources.GetProductLogo();
         this.pictureBoxProdLogo.Location = new System.Drawing.Point(13, 13);
         this.pictureBoxProdLogo.Name = "pictureBoxProdLogo";
         this.pictureBoxProdLogo.Size = new System.Drawing.Size(115, 115);
@@ -114,13 +114,13 @@ public sealed partial class AboutForm : Form
         this.Text = "ShowAboutboxForm";
         this.Load += delegate(object sender, EventArgs e)
         {
-            this.Text = "About " + Resources.GetErrorCaption();
+            this.Text = "About " + Resources.GetApplicationName();
 
-            labelAppName.Text = Resources.GetErrorCaption();
+            labelAppName.Text = Resources.GetApplicationName();
             labelAppVersion.Text = "Version " + GetVersion();
 
-            richTextBoxAbout1.Text = Resources.GetStringResource1();
-            labelProdInfo.Text = Resources.GetStringResource2();
+            richTextBoxAbout1.Text = Resources.GetAboutText();
+            labelProdInfo.Text = Resources.GetProductInfo();
         };
         ((System.ComponentModel.ISupportInitialize)(this.pictureBoxProdLogo)).EndInit();
         this.ResumeLayout(false);

@@ -121,15 +121,15 @@ sealed public class AssemblyBrowserForm : Form
 				}
 				catch (BadImageFormatException)
 				{
-					MessageBox.Show(String.Format(Resources.GetStringResource7(), finfo.Name),
-					                Resources.GetStringResource8(), 
+					MessageBox.Show(String.Format(Resources.GetNotAnAssemblyFormat(), finfo.Name),
+					                Resources.GetLoadAssemblyCaption(), 
 					                MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					continue;
 				}
 				catch (Exception exception)
 				{
 					MessageBox.Show(exception.Message,
-					                Resources.GetStringResource8(),
+					                Resources.GetLoadAssemblyCaption(),
 					                MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				}
 
@@ -154,13 +154,13 @@ sealed public class AssemblyBrowserForm : Form
 				removedCount++;
 			}
 			else
-				MessageBox.Show(String.Format(Resources.GetStringResource9(), item.Text), Resources.GetStringResource18(),
+				MessageBox.Show(String.Format(Resources.GetCannotRemoveAssemblyFormat(), item.Text), Resources.GetRemoveAssemblyCaption(),
 				                MessageBoxButtons.OK, MessageBoxIcon.Warning);
 		}
 		
 		if (removedCount > 0)
 		{
-			MessageBox.Show(Resources.GetStringResource3(), Resources.GetStringResource18(),
+			MessageBox.Show(Resources.GetAssembliesRemovedMessage(), Resources.GetRemoveAssemblyCaption(),
 			                MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}
 	}

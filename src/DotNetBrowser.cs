@@ -138,7 +138,7 @@ public sealed class ObjectTreeRootNode : HostTreeNode
         }
         catch (StateServerException)
         {
-            MessageBox.Show(Resources.GetErrorMessage(), Resources.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            MessageBox.Show(Resources.GetErrorMessage(), Resources.GetApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             Application.Exit();
         }
     }
@@ -152,7 +152,7 @@ public sealed class ObjectTreeRootNode : HostTreeNode
 
         if (e.Error != null)
         {
-            MessageBox.Show(Resources.GetErrorMessage(), Resources.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            MessageBox.Show(Resources.GetErrorMessage(), Resources.GetApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             Application.Exit();
             return;
         }
@@ -245,7 +245,7 @@ public sealed class ObjectTreeRootNode : HostTreeNode
     {
         if (!HostValidator.CanUseSossClient(true))
         {
-            MessageBox.Show(Resources.GetClearWarningMessage(), Resources.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            MessageBox.Show(Resources.GetClearWarningMessage(), Resources.GetApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             return false;
         }
 
@@ -260,7 +260,7 @@ public sealed class ObjectTreeRootNode : HostTreeNode
             }
             catch (StateServerException)
             {
-                MessageBox.Show(Resources.GetErrorMessage(), Resources.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(Resources.GetErrorMessage(), Resources.GetApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 Application.Exit();
                 System.Threading.Thread.CurrentThread.Abort();
             }

@@ -364,7 +364,7 @@ public sealed class HostForm : Form
         this.Controls.Add(this.menuStrip);
         this.MainMenuStrip = this.menuStrip;
         this.Name = "HostForm";
-        this.Text = Resources.GetErrorCaption();
+        this.Text = Resources.GetApplicationName();
         this.Shown += new EventHandler(this.OnShown);
         this.FormClosing += new FormClosingEventHandler(this.OnFormClosing);
         this.FormClosed += new FormClosedEventHandler(this.OnFormClosed);

@@ -21,7 +21,7 @@ static class HostValidator
         }
         catch 
         {
-            MessageBox.Show(Resources.GetStringResource15(), Resources.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            MessageBox.Show(Resources.GetServiceNotRunningMessage(), Resources.GetApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             return false;
         }
 
@@ -44,7 +44,7 @@ static class HostValidator
 
             if (!bResult)
             {
-                MessageBox.Show(Resources.GetStringResource17(), Resources.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(Resources.GetNoHostRunningMessage(), Resources.GetApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
         else//Standalone mode
@@ -65,7 +65,7 @@ static class HostValidator
 
             if (!bResult)
             {
-                MessageBox.Show(Resources.GetStringResource14(), Resources.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(Resources.GetLocalHostNotRunningMessage(), Resources.GetApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -76,7 +76,7 @@ static class HostValidator
             if (!hostNode.ManagementPackEnabled)
             {
                 bResult = false;
-                MessageBox.Show(Resources.GetStringResource16(), Resources.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(Resources.GetManagementPackDisabledMessage(), Resources.GetApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 
@@ -101,7 +101,7 @@ static class HostValidator
 				sm_hostsCollection = localStore.Hosts;
 			} catch {
 				bResult = false;
-				sFailReason = Resources.GetStringResource15();
+				sFailReason = Resources.GetServiceNotRunningMessage();
 			}
 		}
 		if (bResult) {
@@ -109,7 +109,7 @@ static class HostValidator
 				sm_hostsCollection.Refresh();
 			} catch {
 				bResult = false;
-				sFailReason = Resources.GetStringResource15();
+				sFailReason = Resources.GetServiceNotRunningMessage();
 			}
 		}
 		if (bResult) {
@@ -131,7 +131,7 @@ static class HostValidator
 
 				if (!bHostOK)
 				{
-					sFailReason = Resources.GetStringResource14();
+					sFailReason = Resources.GetLocalHostNotRunningMessage();
 				}
 			} else {
 				//C/S mode
@@ -145,7 +145,7 @@ static class HostValidator
 
 				if (!bHostOK)
 				{
-					sFailReason = Resources.GetStringResource17();
+					sFailReason = Resources.GetNoHostRunningMessage();
 				}
 			}
 
@@ -155,7 +155,7 @@ static class HostValidator
 		if (!bResult && sm_bIssueToolTip) {
 			if (bIssueToolTip && sFailReason != null)
 			{
-				MessageBox.Show(sFailReason, Resources.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				MessageBox.Show(sFailReason, Resources.GetApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 		}
 

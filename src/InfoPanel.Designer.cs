@@ -194,7 +194,7 @@ public sealed partial class InfoPanel : IHostContext
         // 
         // menuItemCopyFullKey
         // 
-        this.menuItemCopyFullKey.Image = Resources.GetBitmapResource6();
+        this.menuItemCopyFullKey.Image = Resources.GetCopyImage();
         this.menuItemCopyFullKey.Name = "menuItemCopyFullKey";
         this.menuItemCopyFullKey.Size = new System.Drawing.Size(110, 22);
         this.menuItemCopyFullKey.Text = "Copy";

@@ -33,8 +33,8 @@ public sealed partial class InfoPanel : IHostContext
         bool resolved = mainWin.ResolveKeyInTree(key);
         if (!resolved)
         {
-            MessageBox.Show(Resources.GetStringResource6(),
-                            Resources.GetStringResource5(),
+            MessageBox.Show(Resources.GetKeyNotInTreeMessage(),
+                            Resources.GetNoticeCaption(),
                             MessageBoxButtons.OK,
                             MessageBoxIcon.Information);
         }

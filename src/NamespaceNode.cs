@@ -27,7 +27,7 @@ sealed public class NamespaceNode : HostTreeNode
 		{
 			String message = Resources.GetErrorMessage();
 			
-			MessageBox.Show(message, Resources.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			MessageBox.Show(message, Resources.GetApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			System.Windows.Forms.Application.Exit();
 			System.Threading.Thread.CurrentThread.Abort();
 		}
@@ -72,12 +72,12 @@ sealed public class NamespaceNode : HostTreeNode
 		{
 			String message = Resources.GetClearWarningMessage();
 			
-			MessageBox.Show(message, Resources.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			MessageBox.Show(message, Resources.GetApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			return false;
 		}
 		else
 		{
-			String message = String.Format(Resources.GetStringResource10(), this.Text);
+			String message = String.Format(Resources.GetConfirmDeleteNamespaceFormat(), this.Text);
 			DialogResult result 
 				= MessageBox.Show(message, Resources.GetConfirmClearCaption(),
 			                       MessageBoxButtons.YesNo,
@@ -94,7 +94,7 @@ sealed public class NamespaceNode : HostTreeNode
 				{
 					String messageError = Resources.GetErrorMessage();
 					
-					MessageBox.Show(messageError, Resources.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					MessageBox.Show(messageError, Resources.GetApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					System.Windows.Forms.Application.Exit();
 					System.Threading.Thread.CurrentThread.Abort();
 				}

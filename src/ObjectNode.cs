@@ -104,7 +104,7 @@ public sealed class ObjectNode : HostTreeNode
         {
             // With no local service the tool cannot work, so it shows the error, exits the
             // application and aborts the current thread, so no node is returned.
-            MessageBox.Show(Resources.GetErrorMessage(), Resources.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            MessageBox.Show(Resources.GetErrorMessage(), Resources.GetApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             Application.Exit();           // EXIT here.
             System.Threading.Thread.CurrentThread.Abort();
         }
@@ -194,7 +194,7 @@ public sealed class ObjectNode : HostTreeNode
         // nothing is deleted.
         if (!HostValidator.CanUseSossClient(true))
         {
-            MessageBox.Show(Resources.GetClearWarningMessage(), Resources.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            MessageBox.Show(Resources.GetClearWarningMessage(), Resources.GetApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             return false;
         }
 
@@ -208,7 +208,7 @@ public sealed class ObjectNode : HostTreeNode
             // ----------------------------------------------------
             //  Confirm Deleting
             // ----------------------------------------------------
-            result = MessageBox.Show(string.Format(Resources.GetStringResource11(), this.Text),
+            result = MessageBox.Show(string.Format(Resources.GetConfirmDeleteObjectFormat(), this.Text),
                                      Resources.GetDeleteCaption(),
                                      MessageBoxButtons.YesNo,
                                      MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2);
@@ -243,8 +243,8 @@ public sealed class ObjectNode : HostTreeNode
             catch(Exception e)
             {
                 _key.IsManagementKey = true;
-                MessageBox.Show(string.Format(Resources.GetStringResource12(), Text, e.Message),
-                                Resources.GetStringResource13(),
+                MessageBox.Show(string.Format(Resources.GetDeleteFailedFormat(), Text, e.Message),
+                                Resources.GetDeleteFailedCaption(),
                                 MessageBoxButtons.OK, 
                                 MessageBoxIcon.Exclamation);
                 success = false;

@@ -40,7 +40,7 @@ internal sealed class Resources {
 		return ((global::System.Drawing.Bitmap)(obj));
 	}
 	
-	internal static string GetStringResource1() {
+	internal static string GetAboutText() {
 		return GetResourceManager().GetString(StringResolver.ResolveString((-1925002462)), resourceCulture);
 	}
 	
@@ -59,12 +59,12 @@ internal sealed class Resources {
 		return ((global::System.Drawing.Bitmap)(obj));
 	}
 	
-	internal static global::System.Drawing.Bitmap GetBitmapResource6() {
+	internal static global::System.Drawing.Bitmap GetCopyImage() {
 		object obj = GetResourceManager().GetObject(StringResolver.ResolveString((-1925002260)), resourceCulture);
 		return ((global::System.Drawing.Bitmap)(obj));
 	}
 	
-	internal static string GetStringResource2() {
+	internal static string GetProductInfo() {
 		return GetResourceManager().GetString(StringResolver.ResolveString((-1925002265)), resourceCulture);
 	}
 	
@@ -88,15 +88,15 @@ internal sealed class Resources {
 		return ((global::System.Drawing.Bitmap)(obj));
 	}
 	
-	internal static string GetStringResource3() {
+	internal static string GetAssembliesRemovedMessage() {
 		return GetResourceManager().GetString(StringResolver.ResolveString((-1925002306)), resourceCulture);
 	}
 	
-	internal static string GetStringResource4() {
+	internal static string GetNothingFoundMessage() {
 		return GetResourceManager().GetString(StringResolver.ResolveString((-1925002661)), resourceCulture);
 	}
 	
-	internal static string GetStringResource5() {
+	internal static string GetNoticeCaption() {
 		return GetResourceManager().GetString(StringResolver.ResolveString((-1925002654)), resourceCulture);
 	}
 	
@@ -104,7 +104,7 @@ internal sealed class Resources {
 		return GetResourceManager().GetString(StringResolver.ResolveString((-1925002737)), resourceCulture);
 	}
 	
-	internal static string GetStringResource6() {
+	internal static string GetKeyNotInTreeMessage() {
 		return GetResourceManager().GetString(StringResolver.ResolveString((-1925002716)), resourceCulture);
 	}
 	
@@ -135,7 +135,7 @@ internal sealed class Resources {
 		return ((global::System.Drawing.Bitmap)(obj));
 	}
 	
-	internal static string GetErrorCaption() {
+	internal static string GetApplicationName() {
 		return GetResourceManager().GetString(StringResolver.ResolveString((-1925002916)), resourceCulture);
 	}
 	
@@ -154,21 +154,21 @@ internal sealed class Resources {
 		return ((global::System.Drawing.Bitmap)(obj));
 	}
 	
-	internal static global::System.Drawing.Bitmap GetBitmapResource17() {
+	internal static global::System.Drawing.Bitmap GetProductLogo() {
 		object obj = GetResourceManager().GetObject(StringResolver.ResolveString((-1925002978)), resourceCulture);
 		return ((global::System.Drawing.Bitmap)(obj));
 	}
 	
-	internal static global::System.Drawing.Bitmap GetBitmapResource18() {
+	internal static global::System.Drawing.Bitmap GetSplashImage() {
 		object obj = GetResourceManager().GetObject(StringResolver.ResolveString((-1925002974)), resourceCulture);
 		return ((global::System.Drawing.Bitmap)(obj));
 	}
 	
-	internal static string GetStringResource7() {
+	internal static string GetNotAnAssemblyFormat() {
 		return GetResourceManager().GetString(StringResolver.ResolveString((-1925002945)), resourceCulture);
 	}
 	
-	internal static string GetStringResource8() {
+	internal static string GetLoadAssemblyCaption() {
 		return GetResourceManager().GetString(StringResolver.ResolveString((-1925002787)), resourceCulture);
 	}
 	
@@ -176,11 +176,11 @@ internal sealed class Resources {
 		return GetResourceManager().GetString(StringResolver.ResolveString((-1925002767)), resourceCulture);
 	}
 	
-	internal static string GetStringResource9() {
+	internal static string GetCannotRemoveAssemblyFormat() {
 		return GetResourceManager().GetString(StringResolver.ResolveString((-1925002857)), resourceCulture);
 	}
 	
-	internal static string GetStringResource10() {
+	internal static string GetConfirmDeleteNamespaceFormat() {
 		return GetResourceManager().GetString(StringResolver.ResolveString((-1925002825)), resourceCulture);
 	}
 	
@@ -192,7 +192,7 @@ internal sealed class Resources {
 		return GetResourceManager().GetString(StringResolver.ResolveString((-1925003137)), resourceCulture);
 	}
 	
-	internal static string GetStringResource11() {
+	internal static string GetConfirmDeleteObjectFormat() {
 		return GetResourceManager().GetString(StringResolver.ResolveString((-1925003234)), resourceCulture);
 	}
 	
@@ -204,31 +204,31 @@ internal sealed class Resources {
 		return GetResourceManager().GetString(StringResolver.ResolveString((-1925003048)), resourceCulture);
 	}
 	
-	internal static string GetStringResource12() {
+	internal static string GetDeleteFailedFormat() {
 		return GetResourceManager().GetString(StringResolver.ResolveString((-1925003013)), resourceCulture);
 	}
 	
-	internal static string GetStringResource13() {
+	internal static string GetDeleteFailedCaption() {
 		return GetResourceManager().GetString(StringResolver.ResolveString((-1925003132)), resourceCulture);
 	}
 	
-	internal static string GetStringResource14() {
+	internal static string GetLocalHostNotRunningMessage() {
 		return GetResourceManager().GetString(StringResolver.ResolveString((-1925003101)), resourceCulture);
 	}
 	
-	internal static string GetStringResource15() {
+	internal static string GetServiceNotRunningMessage() {
 		return GetResourceManager().GetString(StringResolver.ResolveString((-1925001406)), resourceCulture);
 	}
 	
-	internal static string GetStringResource16() {
+	internal static string GetManagementPackDisabledMessage() {
 		return GetResourceManager().GetString(StringResolver.ResolveString((-1925001363)), resourceCulture);
 	}
 	
-	internal static string GetStringResource17() {
+	internal static string GetNoHostRunningMessage() {
 		return GetResourceManager().GetString(StringResolver.ResolveString((-1925001355)), resourceCulture);
 	}
 	
-	internal static string GetStringResource18() {
+	internal static string GetRemoveAssemblyCaption() {
 		return GetResourceManager().GetString(StringResolver.ResolveString((-1925001451)), resourceCulture);
 	}
 	

@@ -139,7 +139,7 @@ sealed public class SearchForm : Form
 					HostForm browser = Owner as HostForm;
 					resultsNodes = browser.FindAllNodesWithText(findTextbox.Text);
 					if (resultsNodes.Length == 0)
-						MessageBox.Show(Resources.GetStringResource4(), Resources.GetStringResource5(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+						MessageBox.Show(Resources.GetNothingFoundMessage(), Resources.GetNoticeCaption(), MessageBoxButtons.OK, MessageBoxIcon.Information);
 					else
 					{
 						findResultIndex = 0;

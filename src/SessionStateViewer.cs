@@ -183,7 +183,7 @@ public sealed class SessionStateViewer : IHostContext
 		bool isFullyLoaded = form.ResolveKeyInTree( key );
 		if ( !isFullyLoaded ) 
 			MessageBox.Show( 
-				Resources.GetStringResource6(), Resources.GetStringResource5(), 
+				Resources.GetKeyNotInTreeMessage(), Resources.GetNoticeCaption(), 
 				MessageBoxButtons.OK, MessageBoxIcon.Asterisk ); 	
 		return;
 	}

@@ -27,7 +27,7 @@ sealed public class SplashForm : Form
 		// 
 		this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 		this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-		this.BackgroundImage = Resources.GetBitmapResource18();
+		this.BackgroundImage = Resources.GetSplashImage();
 		this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
 		this.ClientSize = new System.Drawing.Size(450, 300);
 		this.ControlBox = false;
