@@ -72,8 +72,8 @@ public sealed class ObjectTreeRootNode : HostTreeNode
             if (!unNode.IsUnavailable() && unNode.GetMetadata() != null)
             {
                 appNode.Nodes.Add(unNode);
-                appNode.SetEndOffset(appNode.GetEndOffset() + 1L);
-                appNode.SetStartOffset(appNode.GetStartOffset() + unNode.GetMetadata().ObjectSize);
+                appNode.SetObjectCount(appNode.GetObjectCount() + 1L);
+                appNode.SetTotalSize(appNode.GetTotalSize() + unNode.GetMetadata().ObjectSize);
             }
         }
 
@@ -225,8 +225,8 @@ public sealed class ObjectTreeRootNode : HostTreeNode
             {
                 appNode.Nodes.Add(unNode);
 
-                appNode.SetEndOffset(appNode.GetEndOffset() + 1L);
-                appNode.SetStartOffset(appNode.GetStartOffset() + unNode.GetMetadata().ObjectSize);
+                appNode.SetObjectCount(appNode.GetObjectCount() + 1L);
+                appNode.SetTotalSize(appNode.GetTotalSize() + unNode.GetMetadata().ObjectSize);
             }
         }
     }

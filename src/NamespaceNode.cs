@@ -4,10 +4,10 @@ using Soss.Client;
 
 sealed public class NamespaceNode : HostTreeNode
 {
-	private long cachedMinId;
-	private long cachedMaxId;
+	private long totalSize;
+	private long objectCount;
 	private uint nsId;
-	private static ObjectListPanel cachedViewsContainer;
+	private static ObjectListPanel cachedListPanel;
 
 	public NamespaceNode(uint namespaceId)
 	{
@@ -40,30 +40,30 @@ sealed public class NamespaceNode : HostTreeNode
 
 	public override IHostContext GetHostContext()
 	{
-		if (cachedViewsContainer == null)
-			return (cachedViewsContainer = new ObjectListPanel());
+		if (cachedListPanel == null)
+			return (cachedListPanel = new ObjectListPanel());
 		
-		return cachedViewsContainer;
+		return cachedListPanel;
 	}
 
-	public long GetStartOffset()
+	public long GetTotalSize()
 	{
-		return cachedMinId;
+		return totalSize;
 	}
 
-	public void SetStartOffset(long value)
+	public void SetTotalSize(long value)
 	{
-		cachedMinId = value;
+		totalSize = value;
 	}
 
-	public long GetEndOffset()
+	public long GetObjectCount()
 	{
-		return cachedMaxId;
+		return objectCount;
 	}
 
-	public void SetEndOffset(long value)
+	public void SetObjectCount(long value)
 	{
-		cachedMaxId = value;
+		objectCount = value;
 	}
 
 	public bool ConfirmAndDelete()

@@ -181,8 +181,8 @@ public sealed class ObjectInspectorPanel : IHostContext
         {
             string[] a = new string[_listView.Columns.Count];
             a[0] = sr.Text;
-            a[1] = sr.GetEndOffset().ToString();
-            a[2] = (decimal.Round((decimal)sr.GetStartOffset() / 1024, 2)).ToString();
+            a[1] = sr.GetObjectCount().ToString();
+            a[2] = (decimal.Round((decimal)sr.GetTotalSize() / 1024, 2)).ToString();
             a[3] = sr.Name;
             ListViewItem l = new ListViewItem(a, 0);
             l.Tag = sr;

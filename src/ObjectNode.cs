@@ -3,8 +3,8 @@
  * panels. The constructor turns on management access for the key and picks the display text and
  * icon. It then reads the object's metadata, with timeout parents and size, through a
  * DataAccessor. GetHostContext hands every node the same shared panel, chosen by the host form's
- * advanced view setting. DeleteKey removes the object from the server, then updates the offsets of
- * the parent NamespaceNode and removes that parent once it has no children.
+ * advanced view setting. DeleteKey removes the object from the server, then updates the count and
+ * total size of the parent NamespaceNode and removes that parent once it has no children.
  */
 using System;
 using System.Text;
@@ -85,7 +85,7 @@ public sealed class ObjectNode : HostTreeNode
         {
             accessor = DataAccessor.CreateDataAccessor(_key, false);
             // Timeout parents feed the parent links in InfoPanel, and ObjectSize is subtracted
-            // from the parent's start offset in DeleteKey.
+            // from the parent's total size in DeleteKey.
             result = accessor.ReadMetadata(ReadOptions.TimeoutParents | ReadOptions.Size);
             
             // Only OperationDenied is handled here, and it leaves _meta null; every other status
@@ -260,10 +260,10 @@ public sealed class ObjectNode : HostTreeNode
         {
             NamespaceNode parent = Parent as NamespaceNode;
 
-            // Example: a parent with start offset 5000 and end offset 10 that loses a 1200-byte
+            // Example: a parent with total size 5000 and object count 10 that loses a 1200-byte
             // object ends with 3800 and 9.
-            parent.SetEndOffset(parent.GetEndOffset() - 1L);
-            parent.SetStartOffset(parent.GetStartOffset() - GetMetadata().ObjectSize);
+            parent.SetObjectCount(parent.GetObjectCount() - 1L);
+            parent.SetTotalSize(parent.GetTotalSize() - GetMetadata().ObjectSize);
 
             Remove();
 

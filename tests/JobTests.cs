@@ -146,7 +146,7 @@ public class JobTests
         Assert.Equal(new[] { "-1925003234 a1" }, Ui.Answer(DialogResult.Yes, () => Ui.Click(form, "deleteMenuItem")));
         Assert.Equal("02 03", Ui.Keys(store));
         Assert.Single(a.Nodes);
-        Assert.Equal(new[] { 1L, 300L }, new[] { a.GetEndOffset(), a.GetStartOffset() });
+        Assert.Equal(new[] { 1L, 300L }, new[] { a.GetObjectCount(), a.GetTotalSize() });
 
         TreeNode b = Ui.Select(form, "B");
         Control panel = Ui.Panel(form);
