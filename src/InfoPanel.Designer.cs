@@ -5,18 +5,18 @@ public sealed partial class InfoPanel : IHostContext
 {
     System.ComponentModel.IContainer _components;
 
-    Label labelTimeoutTimeSpan;
-    Label labelKeyReadblValue;
+    Label labelBackingStoreIntervalValue;
+    Label labelBackingStoreValue;
     Label labelObjectSize;
 
-    Label labelIsReplicationAllowed;
-    Label labelPreemptionPriority;
+    Label labelTimeoutValue;
+    Label labelTimeoutTypeValue;
     
-    Label labelKeyInBytes;
-    Label labelTimeoutType;
+    Label labelKeyStringValue;
+    Label labelObjectSizeValue;
 
-    Label labelBackingStoreInterval;
-    Label labelPersistenceBehavior;
+    Label labelPreemptionPriorityValue;
+    Label labelReplicationValue;
 
     public Label NotesValue;
     Label labelKeyText;
@@ -30,10 +30,10 @@ public sealed partial class InfoPanel : IHostContext
     Label labelPreemptionPriorityLabel;
     Label labelPersistenceBehaviorLabel;
     Label labelBackingStoreIntervalLabel;
-    Label label5;
+    Label labelKeyLabel;
 
-    LinkLabel linkLabelFirstParentKey;
     LinkLabel linkLabelSecondParentKey;
+    LinkLabel linkLabelFirstParentKey;
     
     ContextMenuStrip contextMenu_labelKeyValue;
     ToolStripMenuItem menuItemCopyFullKey;
@@ -52,20 +52,20 @@ public sealed partial class InfoPanel : IHostContext
     {
         this._components = new System.ComponentModel.Container();
 
-        labelKeyInBytes = new System.Windows.Forms.Label();
+        labelKeyStringValue = new System.Windows.Forms.Label();
         labelKeyInBytesValue = new System.Windows.Forms.Label();
 
-        labelTimeoutTimeSpan = new System.Windows.Forms.Label();
-        labelKeyReadblValue = new System.Windows.Forms.Label();
+        labelBackingStoreIntervalValue = new System.Windows.Forms.Label();
+        labelBackingStoreValue = new System.Windows.Forms.Label();
         labelObjectSize = new System.Windows.Forms.Label();
       
-        labelIsReplicationAllowed = new System.Windows.Forms.Label();
-        labelPreemptionPriority = new System.Windows.Forms.Label();
+        labelTimeoutValue = new System.Windows.Forms.Label();
+        labelTimeoutTypeValue = new System.Windows.Forms.Label();
 
-        labelTimeoutType = new System.Windows.Forms.Label();
+        labelObjectSizeValue = new System.Windows.Forms.Label();
                     
-        labelBackingStoreInterval = new System.Windows.Forms.Label();
-        labelPersistenceBehavior = new System.Windows.Forms.Label();
+        labelPreemptionPriorityValue = new System.Windows.Forms.Label();
+        labelReplicationValue = new System.Windows.Forms.Label();
 
         NotesValue = new System.Windows.Forms.Label();
         labelKeyText = new System.Windows.Forms.Label();
@@ -79,10 +79,10 @@ public sealed partial class InfoPanel : IHostContext
         labelPreemptionPriorityLabel = new System.Windows.Forms.Label();
         labelPersistenceBehaviorLabel = new System.Windows.Forms.Label();
         labelBackingStoreIntervalLabel = new System.Windows.Forms.Label();
-        label5 = new System.Windows.Forms.Label();
+        labelKeyLabel = new System.Windows.Forms.Label();
 
-        linkLabelFirstParentKey = new System.Windows.Forms.LinkLabel();
         linkLabelSecondParentKey = new System.Windows.Forms.LinkLabel();
+        linkLabelFirstParentKey = new System.Windows.Forms.LinkLabel();
         
         contextMenu_labelKeyValue = new ContextMenuStrip(_components);
         menuItemCopyFullKey = new System.Windows.Forms.ToolStripMenuItem();
@@ -109,72 +109,72 @@ public sealed partial class InfoPanel : IHostContext
         labelKeyText.TabIndex = 38;
         labelKeyText.Text = "Object Type";
         // 
-        // linkLabelFirstParentKey
-        // 
-        this.linkLabelFirstParentKey.AutoSize = true;
-        this.linkLabelFirstParentKey.Location = new System.Drawing.Point(132, 219);
-        this.linkLabelFirstParentKey.Name = "linkLabelFirstParentKey";
-        this.linkLabelFirstParentKey.Size = new System.Drawing.Size(43, 13);
-        this.linkLabelFirstParentKey.TabIndex = 37;
-        this.linkLabelFirstParentKey.TabStop = true;
-        this.linkLabelFirstParentKey.Text = "FIRST";
-        linkLabelFirstParentKey.LinkClicked += new LinkLabelLinkClickedEventHandler(linkLabel_LinkClicked);
-        // 
         // linkLabelSecondParentKey
         // 
         this.linkLabelSecondParentKey.AutoSize = true;
-        this.linkLabelSecondParentKey.Location = new System.Drawing.Point(132, 198);
-        this.linkLabelSecondParentKey.Name = "linkLabelSecondParentKey";
+        this.linkLabelSecondParentKey.Location = new System.Drawing.Point(132, 219);
+        this.linkLabelSecondParentKey.Name = "linkLabelFirstParentKey";
         this.linkLabelSecondParentKey.Size = new System.Drawing.Size(43, 13);
-        this.linkLabelSecondParentKey.TabIndex = 36;
+        this.linkLabelSecondParentKey.TabIndex = 37;
         this.linkLabelSecondParentKey.TabStop = true;
-        this.linkLabelSecondParentKey.Text = "SECOND";
+        this.linkLabelSecondParentKey.Text = "FIRST";
         linkLabelSecondParentKey.LinkClicked += new LinkLabelLinkClickedEventHandler(linkLabel_LinkClicked);
         // 
-        // labelBackingStoreInterval
+        // linkLabelFirstParentKey
         // 
-        this.labelBackingStoreInterval.AutoSize = true;
-        this.labelBackingStoreInterval.Location = new System.Drawing.Point(132, 135);
-        this.labelBackingStoreInterval.Name = "labelBackingStoreInterval";
-        this.labelBackingStoreInterval.Size = new System.Drawing.Size(37, 13);
-        this.labelBackingStoreInterval.TabIndex = 35;
-        this.labelBackingStoreInterval.Text = "label1";
+        this.linkLabelFirstParentKey.AutoSize = true;
+        this.linkLabelFirstParentKey.Location = new System.Drawing.Point(132, 198);
+        this.linkLabelFirstParentKey.Name = "linkLabelSecondParentKey";
+        this.linkLabelFirstParentKey.Size = new System.Drawing.Size(43, 13);
+        this.linkLabelFirstParentKey.TabIndex = 36;
+        this.linkLabelFirstParentKey.TabStop = true;
+        this.linkLabelFirstParentKey.Text = "SECOND";
+        linkLabelFirstParentKey.LinkClicked += new LinkLabelLinkClickedEventHandler(linkLabel_LinkClicked);
         // 
-        // labelPersistenceBehavior
+        // labelPreemptionPriorityValue
         // 
-        this.labelPersistenceBehavior.AutoSize = true;
-        this.labelPersistenceBehavior.Location = new System.Drawing.Point(132, 114);
-        this.labelPersistenceBehavior.Name = "labelPersistenceBehavior";
-        this.labelPersistenceBehavior.Size = new System.Drawing.Size(55, 13);
-        this.labelPersistenceBehavior.TabIndex = 34;
-        this.labelPersistenceBehavior.Text = "label18";
+        this.labelPreemptionPriorityValue.AutoSize = true;
+        this.labelPreemptionPriorityValue.Location = new System.Drawing.Point(132, 135);
+        this.labelPreemptionPriorityValue.Name = "labelBackingStoreInterval";
+        this.labelPreemptionPriorityValue.Size = new System.Drawing.Size(37, 13);
+        this.labelPreemptionPriorityValue.TabIndex = 35;
+        this.labelPreemptionPriorityValue.Text = "label1";
         // 
-        // labelPreemptionPriority
+        // labelReplicationValue
         // 
-        this.labelPreemptionPriority.AutoSize = true;
-        this.labelPreemptionPriority.Location = new System.Drawing.Point(132, 93);
-        this.labelPreemptionPriority.Name = "labelPreemptionPriority";
-        this.labelPreemptionPriority.Size = new System.Drawing.Size(64, 13);
-        this.labelPreemptionPriority.TabIndex = 33;
-        this.labelPreemptionPriority.Text = "label17";
+        this.labelReplicationValue.AutoSize = true;
+        this.labelReplicationValue.Location = new System.Drawing.Point(132, 114);
+        this.labelReplicationValue.Name = "labelPersistenceBehavior";
+        this.labelReplicationValue.Size = new System.Drawing.Size(55, 13);
+        this.labelReplicationValue.TabIndex = 34;
+        this.labelReplicationValue.Text = "label18";
         // 
-        // labelIsReplicationAllowed
+        // labelTimeoutTypeValue
         // 
-        this.labelIsReplicationAllowed.AutoSize = true;
-        this.labelIsReplicationAllowed.Location = new System.Drawing.Point(132, 72);
-        this.labelIsReplicationAllowed.Name = "labelIsReplicationAllowed";
-        this.labelIsReplicationAllowed.Size = new System.Drawing.Size(41, 13);
-        this.labelIsReplicationAllowed.TabIndex = 32;
-        this.labelIsReplicationAllowed.Text = "label16";
+        this.labelTimeoutTypeValue.AutoSize = true;
+        this.labelTimeoutTypeValue.Location = new System.Drawing.Point(132, 93);
+        this.labelTimeoutTypeValue.Name = "labelPreemptionPriority";
+        this.labelTimeoutTypeValue.Size = new System.Drawing.Size(64, 13);
+        this.labelTimeoutTypeValue.TabIndex = 33;
+        this.labelTimeoutTypeValue.Text = "label17";
         // 
-        // labelTimeoutType
+        // labelTimeoutValue
         // 
-        this.labelTimeoutType.AutoSize = true;
-        this.labelTimeoutType.Location = new System.Drawing.Point(132, 51);
-        this.labelTimeoutType.Name = "labelTimeoutType";
-        this.labelTimeoutType.Size = new System.Drawing.Size(25, 13);
-        this.labelTimeoutType.TabIndex = 31;
-        this.labelTimeoutType.Text = "label";
+        this.labelTimeoutValue.AutoSize = true;
+        this.labelTimeoutValue.Location = new System.Drawing.Point(132, 72);
+        this.labelTimeoutValue.Name = "labelIsReplicationAllowed";
+        this.labelTimeoutValue.Size = new System.Drawing.Size(41, 13);
+        this.labelTimeoutValue.TabIndex = 32;
+        this.labelTimeoutValue.Text = "label16";
+        // 
+        // labelObjectSizeValue
+        // 
+        this.labelObjectSizeValue.AutoSize = true;
+        this.labelObjectSizeValue.Location = new System.Drawing.Point(132, 51);
+        this.labelObjectSizeValue.Name = "labelTimeoutType";
+        this.labelObjectSizeValue.Size = new System.Drawing.Size(25, 13);
+        this.labelObjectSizeValue.TabIndex = 31;
+        this.labelObjectSizeValue.Text = "label";
         // 
         // labelKeyInBytesValue
         // 
@@ -200,14 +200,14 @@ public sealed partial class InfoPanel : IHostContext
         this.menuItemCopyFullKey.Text = "Copy";
         this.menuItemCopyFullKey.Click += OnCopyFullKey;
         // 
-        // labelKeyInBytes
+        // labelKeyStringValue
         // 
-        this.labelKeyInBytes.AutoSize = true;
-        this.labelKeyInBytes.Location = new System.Drawing.Point(132, 9);
-        this.labelKeyInBytes.Name = "linkLabelKeyInBytes";
-        this.labelKeyInBytes.Size = new System.Drawing.Size(56, 13);
-        this.labelKeyInBytes.TabIndex = 29;
-        this.labelKeyInBytes.Text = "labelKeyInBytes";
+        this.labelKeyStringValue.AutoSize = true;
+        this.labelKeyStringValue.Location = new System.Drawing.Point(132, 9);
+        this.labelKeyStringValue.Name = "linkLabelKeyInBytes";
+        this.labelKeyStringValue.Size = new System.Drawing.Size(56, 13);
+        this.labelKeyStringValue.TabIndex = 29;
+        this.labelKeyStringValue.Text = "labelKeyInBytes";
         // 
         // labelBackingStoreIntervalLabel
         // 
@@ -281,32 +281,32 @@ public sealed partial class InfoPanel : IHostContext
         this.labelObjectSizeLabel.TabIndex = 21;
         this.labelObjectSizeLabel.Text = "labelF";
         // 
-        // label5
+        // labelKeyLabel
         // 
-        this.label5.AutoSize = true;
-        this.label5.Location = new System.Drawing.Point(9, 9);
-        this.label5.Name = "label5";
-        this.label5.Size = new System.Drawing.Size(72, 13);
-        this.label5.TabIndex = 20;
-        this.label5.Text = "Key In Bytes";
+        this.labelKeyLabel.AutoSize = true;
+        this.labelKeyLabel.Location = new System.Drawing.Point(9, 9);
+        this.labelKeyLabel.Name = "label5";
+        this.labelKeyLabel.Size = new System.Drawing.Size(72, 13);
+        this.labelKeyLabel.TabIndex = 20;
+        this.labelKeyLabel.Text = "Key In Bytes";
         // 
-        // labelTimeoutTimeSpan
+        // labelBackingStoreIntervalValue
         // 
-        this.labelTimeoutTimeSpan.AutoSize = true;
-        this.labelTimeoutTimeSpan.Location = new System.Drawing.Point(132, 177);
-        this.labelTimeoutTimeSpan.Name = "labelTimeoutTimeSpan";
-        this.labelTimeoutTimeSpan.Size = new System.Drawing.Size(108, 13);
-        this.labelTimeoutTimeSpan.TabIndex = 43;
-        this.labelTimeoutTimeSpan.Text = "labelTimeoutTimeSpan";
+        this.labelBackingStoreIntervalValue.AutoSize = true;
+        this.labelBackingStoreIntervalValue.Location = new System.Drawing.Point(132, 177);
+        this.labelBackingStoreIntervalValue.Name = "labelTimeoutTimeSpan";
+        this.labelBackingStoreIntervalValue.Size = new System.Drawing.Size(108, 13);
+        this.labelBackingStoreIntervalValue.TabIndex = 43;
+        this.labelBackingStoreIntervalValue.Text = "labelTimeoutTimeSpan";
         // 
-        // labelKeyReadblValue
+        // labelBackingStoreValue
         // 
-        this.labelKeyReadblValue.AutoSize = true;
-        this.labelKeyReadblValue.Location = new System.Drawing.Point(132, 156);
-        this.labelKeyReadblValue.Name = "labelKeyReadblValue";
-        this.labelKeyReadblValue.Size = new System.Drawing.Size(100, 13);
-        this.labelKeyReadblValue.TabIndex = 42;
-        this.labelKeyReadblValue.Text = "labelKeyResolvable";
+        this.labelBackingStoreValue.AutoSize = true;
+        this.labelBackingStoreValue.Location = new System.Drawing.Point(132, 156);
+        this.labelBackingStoreValue.Name = "labelKeyReadblValue";
+        this.labelBackingStoreValue.Size = new System.Drawing.Size(100, 13);
+        this.labelBackingStoreValue.TabIndex = 42;
+        this.labelBackingStoreValue.Text = "labelKeyResolvable";
         // 
         // labelObjectSize
         // 
@@ -333,21 +333,21 @@ public sealed partial class InfoPanel : IHostContext
         this.BackColor = System.Drawing.SystemColors.Window;
         this.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 
-        this.Controls.Add(labelTimeoutTimeSpan);
-        this.Controls.Add(labelKeyReadblValue);
+        this.Controls.Add(labelBackingStoreIntervalValue);
+        this.Controls.Add(labelBackingStoreValue);
         this.Controls.Add(labelObjectSize);
         this.Controls.Add(labelKeyValue);
         this.Controls.Add(NotesValue);
         this.Controls.Add(labelKeyText);
-        this.Controls.Add(linkLabelFirstParentKey);
         this.Controls.Add(linkLabelSecondParentKey);
-        this.Controls.Add(labelBackingStoreInterval);
-        this.Controls.Add(labelPersistenceBehavior);
-        this.Controls.Add(labelPreemptionPriority);
-        this.Controls.Add(labelIsReplicationAllowed);
-        this.Controls.Add(labelTimeoutType);
+        this.Controls.Add(linkLabelFirstParentKey);
+        this.Controls.Add(labelPreemptionPriorityValue);
+        this.Controls.Add(labelReplicationValue);
+        this.Controls.Add(labelTimeoutTypeValue);
+        this.Controls.Add(labelTimeoutValue);
+        this.Controls.Add(labelObjectSizeValue);
         this.Controls.Add(labelKeyInBytesValue);
-        this.Controls.Add(labelKeyInBytes);
+        this.Controls.Add(labelKeyStringValue);
         this.Controls.Add(labelBackingStoreIntervalLabel);
         this.Controls.Add(labelTimeoutTimeSpanLabel);
         this.Controls.Add(labelPersistenceBehaviorLabel);
@@ -356,7 +356,7 @@ public sealed partial class InfoPanel : IHostContext
         this.Controls.Add(labelTimeoutTypeLabel);
         this.Controls.Add(labelIsAbsoluteTimeoutLabel);
         this.Controls.Add(labelObjectSizeLabel);
-        this.Controls.Add(label5);
+        this.Controls.Add(labelKeyLabel);
         this.Name = "UserControlSelectedServerInformation";
         this.Size = new System.Drawing.Size(376, 305);
 

@@ -71,14 +71,14 @@ public class JobTests
 
         Control panel = Ui.Panel(form);
         Assert.IsType<InfoPanel>(panel);
-        Assert.Equal("child", Ui.Field<Label>(panel, "labelKeyInBytes").Text);
+        Assert.Equal("child", Ui.Field<Label>(panel, "labelKeyStringValue").Text);
         Assert.Equal("0x0B", Ui.Field<Label>(panel, "labelKeyInBytesValue").Text);
-        Assert.Equal("1.5", Ui.Field<Label>(panel, "labelTimeoutType").Text);
-        Assert.Equal("00:00:00-1925003335", Ui.Field<Label>(panel, "labelIsReplicationAllowed").Text);
+        Assert.Equal("1.5", Ui.Field<Label>(panel, "labelObjectSizeValue").Text);
+        Assert.Equal("00:00:00-1925003335", Ui.Field<Label>(panel, "labelTimeoutValue").Text);
         // The list says the first text for Low; so does this panel.
-        Assert.Equal("-1924997248", Ui.Field<Label>(panel, "labelBackingStoreInterval").Text);
-        LinkLabel known = Ui.Field<LinkLabel>(panel, "linkLabelSecondParentKey");
-        LinkLabel missing = Ui.Field<LinkLabel>(panel, "linkLabelFirstParentKey");
+        Assert.Equal("-1924997248", Ui.Field<Label>(panel, "labelPreemptionPriorityValue").Text);
+        LinkLabel known = Ui.Field<LinkLabel>(panel, "linkLabelFirstParentKey");
+        LinkLabel missing = Ui.Field<LinkLabel>(panel, "linkLabelSecondParentKey");
         Assert.Equal(new[] { "parent", "0x0F" }, new[] { known.Text, missing.Text });
 
         Ui.Field<ToolStripMenuItem>(panel, "menuItemCopyFullKey").PerformClick();

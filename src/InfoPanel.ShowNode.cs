@@ -23,11 +23,11 @@ public sealed partial class InfoPanel : IHostContext
         
         if (key.IsSessionKey == true) // regular session key
         {
-            label5.Text = StringResolver.ResolveString(-1925003366);
+            labelKeyLabel.Text = StringResolver.ResolveString(-1925003366);
         }
         else // sharable sessions and cluster objects
         {
-            label5.Text = StringResolver.ResolveString(-1925005180);
+            labelKeyLabel.Text = StringResolver.ResolveString(-1925005180);
         }
         
         // the name/string key value:
@@ -35,51 +35,51 @@ public sealed partial class InfoPanel : IHostContext
         {
             // Shows the node's readable key text, or a resolved placeholder when the node only has
             // the hex form.
-            labelKeyInBytes.Text = _node.Text;
+            labelKeyStringValue.Text = _node.Text;
         }
         else
         {
-            labelKeyInBytes.Text = StringResolver.ResolveString(-1925003348);
+            labelKeyStringValue.Text = StringResolver.ResolveString(-1925003348);
         }
 
         // the full key in bytes
         labelKeyInBytesValue.Text = ObjectNode.FormatBytes(key.ToByteArray());
         
         // The object size
-        labelTimeoutType.Text = (Decimal.Round((decimal)_node.GetMetadata().ObjectSize / 1024, 2)).ToString();
+        labelObjectSizeValue.Text = (Decimal.Round((decimal)_node.GetMetadata().ObjectSize / 1024, 2)).ToString();
 
         // The size, computed just above, is bytes over 1024 rounded to two places (1536 bytes
-        // shows 1.5). The timeout TimeSpan goes into labelIsReplicationAllowed, and a zero timeout
+        // shows 1.5). The timeout TimeSpan goes into labelTimeoutValue, and a zero timeout
         // gets an extra resolved suffix.
-        labelIsReplicationAllowed.Text = _node.GetMetadata().TimeoutTimeSpan.ToString();
+        labelTimeoutValue.Text = _node.GetMetadata().TimeoutTimeSpan.ToString();
         if (_node.GetMetadata().TimeoutTimeSpan == System.TimeSpan.Zero)
-            labelIsReplicationAllowed.Text += StringResolver.ResolveString(-1925003335);
+            labelTimeoutValue.Text += StringResolver.ResolveString(-1925003335);
 
-        labelPreemptionPriority.Text = _node.GetMetadata().IsAbsoluteTimeout
+        labelTimeoutTypeValue.Text = _node.GetMetadata().IsAbsoluteTimeout
                                         ? StringResolver.ResolveString(-1924997158) : StringResolver.ResolveString(-1924997172);
 
-        labelPersistenceBehavior.Text = _node.GetMetadata().IsReplicationAllowed
+        labelReplicationValue.Text = _node.GetMetadata().IsReplicationAllowed
                                         ? StringResolver.ResolveString(-1924997150) : StringResolver.ResolveString(-1924997143);
 
-        labelBackingStoreInterval.Text = (_node.GetMetadata().PreemptionPriority == ObjectPreemptionPriority.Low)
+        labelPreemptionPriorityValue.Text = (_node.GetMetadata().PreemptionPriority == ObjectPreemptionPriority.Low)
                                         ? StringResolver.ResolveString(-1924997248) : StringResolver.ResolveString(-1924997124);
 
         // Any mode outside the three listed shows the default text.
         switch (_node.GetMetadata().BackingStoreMode)
         {
             case BackingStoreAsyncPolicy.AsyncBackingStore:                
-                labelKeyReadblValue.Text = StringResolver.ResolveString(-1924997219); break;
+                labelBackingStoreValue.Text = StringResolver.ResolveString(-1924997219); break;
             case BackingStoreAsyncPolicy.AsyncNoBackingStore:
-                labelKeyReadblValue.Text = StringResolver.ResolveString(-1924997208); break;
+                labelBackingStoreValue.Text = StringResolver.ResolveString(-1924997208); break;
             case BackingStoreAsyncPolicy.Synchronous:
-                labelKeyReadblValue.Text = StringResolver.ResolveString(-1924997188); break;
+                labelBackingStoreValue.Text = StringResolver.ResolveString(-1924997188); break;
             default:
-                labelKeyReadblValue.Text = StringResolver.ResolveString(-1925001005); break;
+                labelBackingStoreValue.Text = StringResolver.ResolveString(-1925001005); break;
         }
         
-        labelTimeoutTimeSpan.Text = _node.GetMetadata().BackingStoreInterval.ToString();
+        labelBackingStoreIntervalValue.Text = _node.GetMetadata().BackingStoreInterval.ToString();
 
-        // Parents[0] goes to linkLabelSecondParentKey and Parents[1] to linkLabelFirstParentKey;
+        // Parents[0] goes to linkLabelFirstParentKey and Parents[1] to linkLabelSecondParentKey;
         // any further parents are not shown.
         if (_node.GetMetadata().Parents.Count > 0)
         {
@@ -90,20 +90,20 @@ public sealed partial class InfoPanel : IHostContext
                 s = _node.GetMetadata().Parents[0].GetKeyString();
 
             if (s != null)
-                linkLabelSecondParentKey.Text = s;
+                linkLabelFirstParentKey.Text = s;
             else
-                linkLabelSecondParentKey.Text = ObjectNode.FormatBytes(_node.GetMetadata().Parents[0].ToByteArray());
+                linkLabelFirstParentKey.Text = ObjectNode.FormatBytes(_node.GetMetadata().Parents[0].ToByteArray());
 
-            linkLabelSecondParentKey.Enabled = true;
-            linkLabelSecondParentKey.Tag = _node.GetMetadata().Parents[0];
+            linkLabelFirstParentKey.Enabled = true;
+            linkLabelFirstParentKey.Tag = _node.GetMetadata().Parents[0];
         }
         else
         {
             // With no parent the link shows the placeholder, is disabled and has no Tag, so no
             // click can reach the handler.
-            linkLabelSecondParentKey.Text = StringResolver.ResolveString(-1925003348);
-            linkLabelSecondParentKey.Enabled = false;
-            linkLabelSecondParentKey.Tag = null;
+            linkLabelFirstParentKey.Text = StringResolver.ResolveString(-1925003348);
+            linkLabelFirstParentKey.Enabled = false;
+            linkLabelFirstParentKey.Tag = null;
         }
 
         if (_node.GetMetadata().Parents.Count > 1)
@@ -113,19 +113,19 @@ public sealed partial class InfoPanel : IHostContext
                 s = _node.GetMetadata().Parents[1].GetKeyString();
 
             if (s != null)
-                linkLabelFirstParentKey.Text = s;
+                linkLabelSecondParentKey.Text = s;
             else
-                linkLabelFirstParentKey.Text = ObjectNode.FormatBytes(_node.GetMetadata().Parents[1].ToByteArray());
+                linkLabelSecondParentKey.Text = ObjectNode.FormatBytes(_node.GetMetadata().Parents[1].ToByteArray());
 
-            linkLabelFirstParentKey.Enabled = true;
+            linkLabelSecondParentKey.Enabled = true;
             // The stored key is what the click handler passes to ResolveKeyInTree.
-            linkLabelFirstParentKey.Tag = _node.GetMetadata().Parents[1];
+            linkLabelSecondParentKey.Tag = _node.GetMetadata().Parents[1];
         }
         else
         {
-            linkLabelFirstParentKey.Text = StringResolver.ResolveString(-1925003348);
-            linkLabelFirstParentKey.Enabled = false;
-            linkLabelFirstParentKey.Tag = null;
+            linkLabelSecondParentKey.Text = StringResolver.ResolveString(-1925003348);
+            linkLabelSecondParentKey.Enabled = false;
+            linkLabelSecondParentKey.Tag = null;
         }
     }
 }
