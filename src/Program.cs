@@ -4,11 +4,11 @@ using DotNetBrowser;
 
 static class Program
 {
-    static bool IsReset = false;
+    static bool ShowFullErrors = false;
 
-    static public bool IsHeadless()
+    static public bool ShowsFullErrors()
     {
-        return IsReset;
+        return ShowFullErrors;
     }
 
     [STAThread]
@@ -22,7 +22,7 @@ static class Program
         }
         if (args.Length > 0 && (args[0].ToUpper() == "BYSA" || args[0].ToUpper() == "BYSASA" ))
         {
-            IsReset = true;
+            ShowFullErrors = true;
         }
 
         Application.EnableVisualStyles();

@@ -136,7 +136,7 @@ public sealed class SessionStateViewer : IHostContext
 			}
 			else 
 			{
-				if ( Program.IsHeadless() ) 
+				if ( Program.ShowsFullErrors() ) 
 					messageText.Text = "Can't deserialize session. Error: " + err.ToString();
 				else
 					messageText.Text = "Can not deserialize session: \'" + err.Message;

@@ -367,7 +367,7 @@ public class JobTests
             message = Ui.Field<TextBox>(Ui.Panel(main), "messageText").Text;
         });
         Assert.StartsWith("Can't deserialize session. Error: System.", message);
-        typeof(Program).GetField("IsReset", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+        typeof(Program).GetField("ShowFullErrors", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
     }
 
     [Fact]
