@@ -4,8 +4,8 @@ using Soss.ClientMgt;
 
 static class HostValidator 
 {
-    private static bool sm_bIssueToolTip = false;
-    private static DateTime sm_dtLastSuccessCheck = DateTime.MinValue;
+    private static bool sm_bLastResult = false;
+    private static DateTime sm_dtLastCheck = DateTime.MinValue;
     private static IHostCollection sm_hostsCollection = null;
     private static TimeSpan sm_checkInterval = TimeSpan.FromSeconds(1);
     private static bool sm_bCheckLocalClient = true;
@@ -71,9 +71,8 @@ static class HostValidator
 
         if (bResult && hostColl.Count > 0)
         {
-            IHost hostNode = okHost;
-            hostNode.Refresh();
-            if (!hostNode.ManagementPackEnabled)
+            okHost.Refresh();
+            if (!okHost.ManagementPackEnabled)
             {
                 bResult = false;
                 MessageBox.Show(Resources.GetManagementPackDisabledMessage(), Resources.GetApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -84,12 +83,12 @@ static class HostValidator
     }
     
     
-	public static bool CanUseSossClient(bool bIssueToolTip) {
+	public static bool CanUseSossClient(bool bShowWarning) {
 		SossRoot clientRoot;
 		bool bResult;
 		string sFailReason;
 		clientRoot = null;
-		if (System.DateTime.Now - sm_dtLastSuccessCheck < sm_checkInterval) return sm_bIssueToolTip;
+		if (System.DateTime.Now - sm_dtLastCheck < sm_checkInterval) return sm_bLastResult;
 		bResult = true;
 		sFailReason = null;
 		if (sm_hostsCollection == null) {
@@ -152,15 +151,15 @@ static class HostValidator
 			bResult = bHostOK;
 		}
 
-		if (!bResult && sm_bIssueToolTip) {
-			if (bIssueToolTip && sFailReason != null)
+		if (!bResult && sm_bLastResult) {
+			if (bShowWarning && sFailReason != null)
 			{
 				MessageBox.Show(sFailReason, Resources.GetApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 		}
 
-		sm_bIssueToolTip = bResult;
-		sm_dtLastSuccessCheck = DateTime.Now;
+		sm_bLastResult = bResult;
+		sm_dtLastCheck = DateTime.Now;
 		return bResult;
     }
 }
