@@ -16,10 +16,10 @@ public sealed class ObjectInspectorPanel : IHostContext
     private System.Windows.Forms.ColumnHeader totalkb;
     private System.Windows.Forms.ImageList _imageList;
     private ContextMenuStrip _ctxtList;
-    private ToolStripMenuItem tsPause;
+    private ToolStripMenuItem tsDelete;
     private ToolStripMenuItem tsCopy;
-    private ColumnHeader tsAveMax;
-    private ObjectTreeRootNode _data;
+    private ColumnHeader namespaceId;
+    private ObjectTreeRootNode _root;
     private static int _sortColumn;
     private static SortOrder _sortOrder;
 
@@ -45,10 +45,10 @@ public sealed class ObjectInspectorPanel : IHostContext
         this.stat = new System.Windows.Forms.ColumnHeader();
         this.count = new System.Windows.Forms.ColumnHeader();
         this.totalkb = new System.Windows.Forms.ColumnHeader();
-        this.tsAveMax = new System.Windows.Forms.ColumnHeader();
+        this.namespaceId = new System.Windows.Forms.ColumnHeader();
         this._imageList = new System.Windows.Forms.ImageList(this.components);
         this._ctxtList = new System.Windows.Forms.ContextMenuStrip(this.components);
-        this.tsPause = new System.Windows.Forms.ToolStripMenuItem();
+        this.tsDelete = new System.Windows.Forms.ToolStripMenuItem();
         this.tsCopy = new System.Windows.Forms.ToolStripMenuItem();
         this._ctxtList.SuspendLayout();
         this.SuspendLayout();
@@ -59,7 +59,7 @@ public sealed class ObjectInspectorPanel : IHostContext
         this.stat,
         this.count,
         this.totalkb,
-        this.tsAveMax});
+        this.namespaceId});
         this._listView.Dock = System.Windows.Forms.DockStyle.Fill;
         this._listView.HideSelection = false;
         this._listView.Location = new System.Drawing.Point(0, 0);
@@ -73,7 +73,7 @@ public sealed class ObjectInspectorPanel : IHostContext
         this._listView.ItemActivate += delegate
         {
             string name = this._listView.SelectedItems[0].SubItems[3].Text;
-            TreeNode[] n = _data.Nodes.Find(name, false);
+            TreeNode[] n = _root.Nodes.Find(name, false);
             n[0].TreeView.SelectedNode = n[0];
         };
         this._listView.MouseClick += delegate(object o, MouseEventArgs a)
@@ -123,12 +123,12 @@ public sealed class ObjectInspectorPanel : IHostContext
         this.totalkb.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
         this.totalkb.Width = 70;
         // 
-        // tsAveMax
+        // namespaceId
         // 
-        this.tsAveMax.Tag = SortType.IntSort;
-        this.tsAveMax.Text = "AveMax%";
-        this.tsAveMax.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-        this.tsAveMax.Width = 90;
+        this.namespaceId.Tag = SortType.IntSort;
+        this.namespaceId.Text = "AveMax%";
+        this.namespaceId.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+        this.namespaceId.Width = 90;
         // 
         // _imageList
         // 
@@ -139,18 +139,18 @@ public sealed class ObjectInspectorPanel : IHostContext
         // _ctxtList
         // 
         this._ctxtList.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-        this.tsPause,
+        this.tsDelete,
         this.tsCopy});
         this._ctxtList.Name = "_ctxtList";
         this._ctxtList.Size = new System.Drawing.Size(141, 48);
         // 
-        // tsPause
+        // tsDelete
         // 
-        this.tsPause.Image = ((System.Drawing.Image)(resources.GetObject("tsPause.Image")));
-        this.tsPause.Name = "tsPause";
-        this.tsPause.Size = new System.Drawing.Size(140, 22);
-        this.tsPause.Text = "&Pause";
-        this.tsPause.Click += new System.EventHandler(this.tsPause_Click);
+        this.tsDelete.Image = ((System.Drawing.Image)(resources.GetObject("tsPause.Image")));
+        this.tsDelete.Name = "tsPause";
+        this.tsDelete.Size = new System.Drawing.Size(140, 22);
+        this.tsDelete.Text = "&Pause";
+        this.tsDelete.Click += new System.EventHandler(this.tsDelete_Click);
         // 
         // tsCopy
         // 
@@ -174,10 +174,10 @@ public sealed class ObjectInspectorPanel : IHostContext
 
     public override void ShowNode(HostTreeNode node)
     {
-        _data = (ObjectTreeRootNode)node;
+        _root = (ObjectTreeRootNode)node;
         _listView.Items.Clear();
 
-        foreach (NamespaceNode sr in _data.Nodes)
+        foreach (NamespaceNode sr in _root.Nodes)
         {
             string[] a = new string[_listView.Columns.Count];
             a[0] = sr.Text;
@@ -190,7 +190,7 @@ public sealed class ObjectInspectorPanel : IHostContext
         }
     }
 
-    private void tsPause_Click(object sender, EventArgs e)
+    private void tsDelete_Click(object sender, EventArgs e)
     {
         if (_listView.SelectedItems.Count != 1)
             return;

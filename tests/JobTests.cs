@@ -167,7 +167,7 @@ public class JobTests
         Control panel = Ui.Panel(form);
         ListView list = Ui.Field<ListView>(panel, "_listView");
         list.Items[1].Selected = true;
-        Assert.Equal(new[] { "-1925002825 A" }, Ui.Answer(DialogResult.Yes, () => Ui.Field<ToolStripMenuItem>(panel, "tsPause").PerformClick()));
+        Assert.Equal(new[] { "-1925002825 A" }, Ui.Answer(DialogResult.Yes, () => Ui.Field<ToolStripMenuItem>(panel, "tsDelete").PerformClick()));
         Assert.Equal("02", Ui.Keys(store));
         Assert.Single(list.Items);
         Assert.Single(Ui.Tree(form).Nodes[0].Nodes);
