@@ -12,7 +12,7 @@ using DevExpress.XtraTreeList;
 /// </summary>
 public sealed class ObjectTreeRootNode : HostTreeNode
 {
-    private static ObjectInspectorPanel menu;
+    private static ObjectInspectorPanel rootPanel;
 
     private TreeView treeview;
     private HostForm mainForm;
@@ -43,7 +43,7 @@ public sealed class ObjectTreeRootNode : HostTreeNode
 
         QueryResult result = DataAccessor.QueryAllObjects(null);
         NamespaceNode appNode;
-        ObjectNode unNode;
+        ObjectNode objectNode;
         foreach (StateServerKey key in result)
         {
             if (key.AppId > 268435455u)
@@ -67,13 +67,13 @@ public sealed class ObjectTreeRootNode : HostTreeNode
                 appNode = tnColl[0] as NamespaceNode;
             }
 
-            unNode = new ObjectNode(key);
+            objectNode = new ObjectNode(key);
 
-            if (!unNode.IsUnavailable() && unNode.GetMetadata() != null)
+            if (!objectNode.IsUnavailable() && objectNode.GetMetadata() != null)
             {
-                appNode.Nodes.Add(unNode);
+                appNode.Nodes.Add(objectNode);
                 appNode.SetObjectCount(appNode.GetObjectCount() + 1L);
-                appNode.SetTotalSize(appNode.GetTotalSize() + unNode.GetMetadata().ObjectSize);
+                appNode.SetTotalSize(appNode.GetTotalSize() + objectNode.GetMetadata().ObjectSize);
             }
         }
 
@@ -219,26 +219,26 @@ public sealed class ObjectTreeRootNode : HostTreeNode
                 appNode = tnColl[0] as NamespaceNode;
             }
 
-            ObjectNode unNode = new ObjectNode(data[i]);
+            ObjectNode objectNode = new ObjectNode(data[i]);
 
-            if (!unNode.IsUnavailable() && unNode.GetMetadata() != null)
+            if (!objectNode.IsUnavailable() && objectNode.GetMetadata() != null)
             {
-                appNode.Nodes.Add(unNode);
+                appNode.Nodes.Add(objectNode);
 
                 appNode.SetObjectCount(appNode.GetObjectCount() + 1L);
-                appNode.SetTotalSize(appNode.GetTotalSize() + unNode.GetMetadata().ObjectSize);
+                appNode.SetTotalSize(appNode.GetTotalSize() + objectNode.GetMetadata().ObjectSize);
             }
         }
     }
 
     public override IHostContext GetHostContext()
 	{
-		if (menu != null)
-			return menu;
+		if (rootPanel != null)
+			return rootPanel;
 		
-		menu = new ObjectInspectorPanel();
+		rootPanel = new ObjectInspectorPanel();
 
-		return menu;
+		return rootPanel;
 	}
 
     public bool ConfirmAndClearAll()
@@ -327,7 +327,7 @@ public sealed class ObjectListPanel : IHostContext
         {
             String[] args = new String[this.listView.Columns.Count];
             args[0] = n.Text;
-            args[1] = (Decimal.Round((Decimal)n.GetMetadata().ObjectSize / (Decimal)1024, 2)).ToString();
+            args[1] = (Decimal.Round((Decimal)n.GetMetadata().ObjectSize / 1024, 2)).ToString();
             args[2] = n.GetMetadata().TimeoutTimeSpan.ToString();
             args[3] = n.GetMetadata().IsAbsoluteTimeout ? StringResolver.ResolveString(-1924997158) : StringResolver.ResolveString(-1924997172);
             args[4] = n.GetMetadata().IsReplicationAllowed ? StringResolver.ResolveString(-1924997150) : StringResolver.ResolveString(-1924997143);
@@ -399,7 +399,7 @@ public sealed class ObjectListPanel : IHostContext
         this.listView.ListViewItemSorter = new ColumnSorter(sortColumn, sortOrder, this.listView);
     }
 
-    private void MouseClick(Object sender, MouseEventArgs me)
+    private void OnMouseClicked(Object sender, MouseEventArgs me)
     {
         if (me.Button == MouseButtons.Right)
         {
@@ -562,7 +562,7 @@ public sealed class ObjectListPanel : IHostContext
         this.listView.UseCompatibleStateImageBehavior = false;
         this.listView.View = View.Details;
         this.listView.ItemActivate += new EventHandler(this.OnActivated);
-        this.listView.MouseClick += new MouseEventHandler(this.MouseClick);
+        this.listView.MouseClick += new MouseEventHandler(this.OnMouseClicked);
         this.listView.ColumnClick += new ColumnClickEventHandler(this.OnColumnClicked);
         this.listView.KeyDown += new KeyEventHandler(this.OnKeyDown);
         // 
