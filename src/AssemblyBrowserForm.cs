@@ -21,7 +21,7 @@ sealed public class AssemblyBrowserForm : Form
 	private System.Windows.Forms.Button loadButton;
 	private System.Windows.Forms.Button removeButton;
 	private System.Windows.Forms.ImageList imageList;
-	private System.Windows.Forms.OpenFileDialog providersDialog;
+	private System.Windows.Forms.OpenFileDialog assemblyFileDialog;
 	private System.Windows.Forms.Button closeButton;
 	private System.Windows.Forms.Label hintLabel;
 	private static int selectedColumn = 0;
@@ -88,7 +88,7 @@ sealed public class AssemblyBrowserForm : Form
 		fillAssemblyList();
 	}
 
-	void RemoveAssemblyDialog_FormClosing(object sender, FormClosingEventArgs e)
+	void AssemblyBrowserForm_FormClosing(object sender, FormClosingEventArgs e)
 	{
 		HostForm browser = Owner as HostForm;
 		
@@ -105,11 +105,11 @@ sealed public class AssemblyBrowserForm : Form
 			cachedInitialDirectory = RuntimeEnvironment.GetRuntimeDirectory();
 		}
 			
-		providersDialog.InitialDirectory = cachedInitialDirectory;
+		assemblyFileDialog.InitialDirectory = cachedInitialDirectory;
 			
-		if (providersDialog.ShowDialog() == DialogResult.OK)
+		if (assemblyFileDialog.ShowDialog() == DialogResult.OK)
 		{
-			foreach (string path in providersDialog.FileNames)
+			foreach (string path in assemblyFileDialog.FileNames)
 			{
 				System.IO.FileInfo finfo = new System.IO.FileInfo(path);
 				try
@@ -142,7 +142,7 @@ sealed public class AssemblyBrowserForm : Form
 		assemblyListUpdatedHandler(this, new EventArgs());
 	}
 
-	void okButton_Click(object sender, EventArgs eventArgs)
+	void removeButton_Click(object sender, EventArgs eventArgs)
 	{
 		int removedCount = 0;
 		foreach (ListViewItem item in assemblyList.SelectedItems)
@@ -165,7 +165,7 @@ sealed public class AssemblyBrowserForm : Form
 		}
 	}
 
-	void RemoveAssemblyDialog_HelpRequested(object senderObject, HelpEventArgs hlpevent)
+	void AssemblyBrowserForm_HelpRequested(object senderObject, HelpEventArgs hlpevent)
 	{
 		Help.ShowHelp(this, StringResolver.ResolveString(-1925000372), HelpNavigator.Topic, 
 		              StringResolver.ResolveString(-1925000364));
@@ -190,7 +190,7 @@ sealed public class AssemblyBrowserForm : Form
 		this.imageList = new System.Windows.Forms.ImageList(this.components);
 		this.loadButton = new System.Windows.Forms.Button();
 		this.removeButton = new System.Windows.Forms.Button();
-		this.providersDialog = new System.Windows.Forms.OpenFileDialog();
+		this.assemblyFileDialog = new System.Windows.Forms.OpenFileDialog();
 		this.closeButton = new System.Windows.Forms.Button();
 		this.hintLabel = new System.Windows.Forms.Label();
 		this.SuspendLayout();
@@ -276,13 +276,13 @@ sealed public class AssemblyBrowserForm : Form
 		this.removeButton.TabIndex = 2;
 		this.removeButton.Text = StringResolver.ResolveString(-1925000629);
 		this.removeButton.UseVisualStyleBackColor = true;
-		this.removeButton.Click += new System.EventHandler(this.okButton_Click);
+		this.removeButton.Click += new System.EventHandler(this.removeButton_Click);
 		// 
-		// providersDialog
+		// assemblyFileDialog
 		// 
-		this.providersDialog.Filter = StringResolver.ResolveString(-1925000615);
-		this.providersDialog.Multiselect = true;
-		this.providersDialog.Title = StringResolver.ResolveString(-1925000696);
+		this.assemblyFileDialog.Filter = StringResolver.ResolveString(-1925000615);
+		this.assemblyFileDialog.Multiselect = true;
+		this.assemblyFileDialog.Title = StringResolver.ResolveString(-1925000696);
 		// 
 		// closeButton
 		// 
@@ -331,8 +331,8 @@ sealed public class AssemblyBrowserForm : Form
 		this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Show;
 		this.Text = StringResolver.ResolveString(-1925000888);
 		this.Load += new System.EventHandler(this.AssemblyBrowserForm_Load);
-		this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.RemoveAssemblyDialog_FormClosing);
-		this.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.RemoveAssemblyDialog_HelpRequested);
+		this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.AssemblyBrowserForm_FormClosing);
+		this.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.AssemblyBrowserForm_HelpRequested);
 		this.ResumeLayout(false);
 		this.PerformLayout();
 	}
