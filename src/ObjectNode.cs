@@ -25,13 +25,13 @@ public sealed class ObjectNode : HostTreeNode
     /// True when the metadata read was denied; SetUnavailable sets it and also switches the node to
     /// icon 4.
     /// </summary>
-    bool _locked;
+    bool _unavailable;
     /// <summary>
     /// True when the node text is a readable key (the session key's ToString or its key string),
     /// false when the text is the hex form of the key bytes; InfoPanel reads it through
     /// HasKeyString.
     /// </summary>
-    bool _validKey;
+    bool _hasKeyString;
     /// <summary>
     /// Static, so all ObjectNode instances share one panel, which is replaced only when the view
     /// mode needs the other panel type.
@@ -54,7 +54,7 @@ public sealed class ObjectNode : HostTreeNode
             Name = Text = key_string;     // cache name from key object.
             ImageIndex = 5;       // icon for session objects
             SelectedImageIndex = 5;
-            _validKey = true;
+            _hasKeyString = true;
         }
         else
         {
@@ -64,12 +64,12 @@ public sealed class ObjectNode : HostTreeNode
             // hex; bytes 0x0A, 0xFF show as "0x0AFF".
             if (key_string != null)
             {
-                _validKey = true;
+                _hasKeyString = true;
                 Name = Text = key_string;     // attempt to resolve to string version
             }
             else
             {
-                _validKey = false;
+                _hasKeyString = false;
                 Name = Text = FormatBytes(_key.ToByteArray());
             }
 
@@ -168,20 +168,20 @@ public sealed class ObjectNode : HostTreeNode
 
     public bool IsUnavailable()
     {
-        return _locked;
+        return _unavailable;
     }
 
     /// <summary>
     /// Passing false clears the flag but keeps the current icon.
     /// </summary>
-    public void SetUnavailable(bool locked)
+    public void SetUnavailable(bool unavailable)
     {
-        if (locked)
+        if (unavailable)
         {
             ImageIndex = 4;
             SelectedImageIndex = 4;
         }
-        _locked = locked;
+        _unavailable = unavailable;
     }
 
     /// <summary>
@@ -292,11 +292,11 @@ public sealed class ObjectNode : HostTreeNode
 
     public bool HasKeyString()
     {
-        return _validKey;
+        return _hasKeyString;
     }
 
     public void SetHasKeyString(bool state)
     {
-        _validKey = state;
+        _hasKeyString = state;
     }
 }
