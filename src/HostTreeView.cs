@@ -204,7 +204,6 @@ public sealed class HostTreeView : UserControl
         else if (root.Tag is System.Web.SessionState.SessionStateItemCollection)
         {
             var dictionary = (System.Web.SessionState.SessionStateItemCollection)root.Tag;
-            int n = 0;
             foreach (string item in dictionary)
             {
                 var nodeData = new[] { "Added[\"" + FormatValue(item) + "\"]", FormatValue(dictionary[item]), dictionary[item] == null ? "NULL" : dictionary[item].GetType().ToString() };
@@ -216,7 +215,6 @@ public sealed class HostTreeView : UserControl
                 {
                     AddSubMembers(node, false);
                 }
-                n++;
             }
         }
         else if (root.Tag is IEnumerable)

@@ -41,18 +41,16 @@ public sealed class ObjectTreeViewer : UserControl
 		this.treeView.Dock = System.Windows.Forms.DockStyle.Fill;
 		this.treeView.Location = new System.Drawing.Point(0, 0);
 		this.treeView.Name = "tr";
-		this.treeView.Size = new System.Drawing.Size( 1 + 432, 8 + 329 );
+		this.treeView.Size = new System.Drawing.Size( 433, 337 );
 		this.treeView.TabIndex = 0;
 
 		this.treeView.BeforeExpand += new TreeViewCancelEventHandler( 
 			delegate( object sender, TreeViewCancelEventArgs e )
 			{
-				TreeNode node;
 				foreach ( TreeNode child in e.Node.Nodes ) 
 				{
-					node = child; 
-					if ( node.Nodes.Count == 0 && node.Tag != null ) 
-						Populate( node, false );
+					if ( child.Nodes.Count == 0 && child.Tag != null ) 
+						Populate( child, false );
 				}
 			}
 		);
@@ -61,7 +59,7 @@ public sealed class ObjectTreeViewer : UserControl
 		this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 		this.Controls.Add(this.treeView);
 		this.Name = "Viewer";
-		this.Size = new System.Drawing.Size( 1 + 432, 8 + 329 );
+		this.Size = new System.Drawing.Size( 433, 337 );
 		this.ResumeLayout(false);
 	}
 
@@ -125,7 +123,6 @@ public sealed class ObjectTreeViewer : UserControl
 		{
 			// Populate SessionStateItemCollection via keys.
 			SessionStateItemCollection list = (SessionStateItemCollection)node.Tag;
-			int i = 0;
 			foreach ( string key in list ) 
 			{
 				TreeNode child = new TreeNode();
@@ -136,7 +133,6 @@ public sealed class ObjectTreeViewer : UserControl
 				if ( nested && child.Tag != null ) 
 					Populate( child, false );
 				node.Nodes.Add( child );
-				i++;
 			}
 		}
 		else if ( node.Tag is IEnumerable ) 
