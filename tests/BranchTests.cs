@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Xunit;
 
 /// <summary>
-/// The rules, branches and error paths that the jobs rest on.
+/// The rules, branches and error paths that the features rest on.
 /// </summary>
 public class BranchTests
 {

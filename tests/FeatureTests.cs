@@ -16,9 +16,9 @@ using DevExpress.XtraTreeList.Nodes;
 using Xunit;
 
 /// <summary>
-/// One test for each job of the program, through the main window.
+/// One test for each feature of the program, through the main window.
 /// </summary>
-public class JobTests
+public class FeatureTests
 {
     [Fact]
     public void StartShowsNamespacesWithCountsAndSizesLeavingLockedObjectsOut()
