@@ -125,7 +125,7 @@ public sealed class SessionStateViewer : IHostContext
 			if ( sessionBytes != null ) 
 			{
 				// Try to extract text from HttpContext.
-				msg = ReadDWContext( sessionBytes );
+				msg = ReadHttpContextText( sessionBytes );
 			}
 
 			if ( msg != null ) 
@@ -173,15 +173,15 @@ public sealed class SessionStateViewer : IHostContext
 	}
 
 	//---------------------------------------------------------------------
-	private void OnLoadClick( object sender, LinkLabelLinkClickedEventArgs e ) 
+	private void OnParentLinkClicked( object sender, LinkLabelLinkClickedEventArgs e ) 
 	{
 		LinkLabel lbl = (LinkLabel)sender;
 
 		Soss.Client.StateServerKey key = (Soss.Client.StateServerKey)lbl.Tag;
 
 		HostForm form = this.ParentForm as HostForm;
-		bool isFullyLoaded = form.ResolveKeyInTree( key );
-		if ( !isFullyLoaded ) 
+		bool resolved = form.ResolveKeyInTree( key );
+		if ( !resolved ) 
 			MessageBox.Show( 
 				Resources.GetKeyNotInTreeMessage(), Resources.GetNoticeCaption(), 
 				MessageBoxButtons.OK, MessageBoxIcon.Asterisk ); 	
@@ -242,7 +242,7 @@ public sealed class SessionStateViewer : IHostContext
 	}
 	
 	//---------------------------------------------------------------------
-	private string ReadDWContext( byte[] b ) 
+	private string ReadHttpContextText( byte[] b ) 
 	{
 		int i, length;
 		byte[] buffer;
