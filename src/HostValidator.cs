@@ -69,7 +69,7 @@ static class HostValidator
             }
         }
 
-        if (bResult && hostColl.Count > 0)
+        if (bResult)
         {
             okHost.Refresh();
             if (!okHost.ManagementPackEnabled)
